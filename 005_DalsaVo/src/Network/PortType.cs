@@ -1,0 +1,10 @@
+namespace DalsaVo.Network
+{
+    /// <summary>
+    /// Transport protocol selector.
+    /// </summary>
+    public enum PortType
+    {
+        TCP,UDP
+    }
+}
