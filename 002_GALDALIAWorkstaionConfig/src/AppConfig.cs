@@ -122,3 +122,30 @@ namespace GALDALIA.Workstaion.Config
         HUNDRED=100
     }
 }
+
+namespace GALDALIA.Workstaion.Config
+{
+    /// <summary>
+    /// 工作站配置：配置目录下的config.ini
+    /// </summary>
+    public class AppConfig
+    {
+        public static readonly AppConfig Instance = new AppConfig();
+
+        private AppConfig()
+        {
+            configFileName = System.IO.Path.Combine(ApplicationFilePath.configPath, "config.ini");
+            commonConfig = new CommonConfig();
+        }
+
+        /// <summary>
+        /// 配置文件全路径
+        /// </summary>
+        public string configFileName { get; private set; }
+
+        /// <summary>
+        /// 公共配置
+        /// </summary>
+        public CommonConfig commonConfig { get; private set; }
+    }
+}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using DalsaVo;
 using Galdalia.Marc;
@@ -47,6 +48,7 @@ namespace PeldaVan.Config
         public string _loginUser;
         public string _loginPwd;
         private bool _zchInStore;
+        private bool _searchBytitle;
 
         // 属性
         public MarcMappingConfig marcConfig { get; private set; }
@@ -65,6 +67,7 @@ namespace PeldaVan.Config
             _getServerBookInfo = IniFileHelper.GetInt("UnionCatalog", "getServerBookInfo", 1, fileName) == 1 ? true : false;
             _getLocalBookInfo = IniFileHelper.GetInt("UnionCatalog", "getLocalBookInfo", 1, fileName) == 1 ? true : false;
             _debugModel = IniFileHelper.GetInt("UnionCatalog", "debugModel", 0, fileName) == 1 ? true : false;
+            _searchBytitle = IniFileHelper.GetInt("UnionCatalog", "searchBytitle", 0, fileName) == 1 ? true : false;
             _unionTableName = IniFileHelper.GetString("UnionCatalog", "unionTableName", "tb_info", fileName);
             // Going through the property rather than the field writes the decrypted string
             // straight back, encrypted, to dbString, so every init rewrites this key in the file.
@@ -286,5 +289,40 @@ namespace PeldaVan.Config
                 IniFileHelper.WriteInt("UnionCatalog", "zchInStore", value ? 1 : 0, fileName);
             }
         }
-    }
+    
+        // 按题名查询在线图书信息
+        public bool searchBytitle
+        {
+            get { return _searchBytitle; }
+            set
+            {
+                _searchBytitle = value;
+                IniFileHelper.WriteInt("UnionCatalog", "searchBytitle", value ? 1 : 0, fileName);
+            }
+        }
+
+        // 编目表字段的显示名称：取自MARC字段对应
+        public Dictionary<string, string> infoDic
+        {
+            get
+            {
+                Dictionary<string, string> dic = new Dictionary<string, string>();
+                foreach (MarcFieldMapping item in marcConfig.marcDic.Values)
+                {
+                    if (!string.IsNullOrEmpty(item.DBFieldName) && !dic.ContainsKey(item.DBFieldName))
+                    {
+                        dic.Add(item.DBFieldName, item.MappingFieldName);
+                    }
+                }
+                return dic;
+            }
+        }
+
+        // 典藏表字段的显示名称
+        public Dictionary<string, string> bookDic { get; } = new Dictionary<string, string>
+        {
+            { "barid", "条码号" }, { "place", "索书号" }, { "store", "馆藏地" }, { "state", "状态" },
+            { "zj_mny", "租金" }, { "batch", "批次" }, { "ipt_tme", "入藏时间" }, { "user_id", "操作员" }
+        };
+}
 }

@@ -1,7 +1,7 @@
 using GALDALIA.Workstaion.Config;
 using System;
 using System.Windows.Forms;
-using Zry.UI;
+using Elremex.UI;
 
 namespace PeldaVan {
     public partial class frmImportReg:ExModalFrom {

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Zry.UI.Event;
+using Elremex.UI.Event;
 using PeldaVan.Config;
 
 namespace PeldaVan.Service

@@ -15,7 +15,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Zry.UI.Event;
+using Elremex.UI.Event;
 
 namespace PeldaVan.Service
 {
@@ -314,7 +314,7 @@ namespace PeldaVan.Service
 
         private void showProcessMsg(string msg)
         {
-            EventAggregator.Instance.GetEvent<Zry.UI.Event.ProcessEvent>().Publish(msg);
+            EventAggregator.Instance.GetEvent<Elremex.UI.Event.ProcessEvent>().Publish(msg);
         }
         /// <summary>
         /// Export without copy data. Missing marctext is generated and saved back in one

@@ -1,4 +1,3 @@
-using DalsaVo.Interfaces;
 using Galdalia.Marc.Model;
 
 namespace Galdalia.Marc.Services

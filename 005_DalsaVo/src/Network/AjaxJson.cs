@@ -2,7 +2,6 @@ using DalsaVo.Text;
 using DalsaVo.ZException;
 using System.Net.Sockets;
 using DalsaVo.Utils;
-using DalsaVo.CheckStandard;
 
 namespace DalsaVo.Network
 {

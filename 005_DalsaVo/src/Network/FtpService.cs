@@ -7,7 +7,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using DalsaVo.Utils;
-using DalsaVo.CheckStandard; 
 
 namespace DalsaVo.Network
 {

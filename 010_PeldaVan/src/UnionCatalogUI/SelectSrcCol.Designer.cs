@@ -13,10 +13,10 @@ namespace PeldaVan.UnionCatalogUI {
             System.Windows.Forms.DataGridViewCellStyle headerStyle = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle rowHeaderStyle = new System.Windows.Forms.DataGridViewCellStyle();
             this.label2 = new System.Windows.Forms.Label();
-            this.txtCondition = new Zry.UI.ExWaterMarkTextBox();
-            this.dataGridView1 = new Zry.UI.ExDataGridView();
+            this.txtCondition = new Elremex.UI.ExWaterMarkTextBox();
+            this.dataGridView1 = new Elremex.UI.ExDataGridView();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.btOk = new Zry.UI.ExButton();
+            this.btOk = new Elremex.UI.ExButton();
             this.plMain.SuspendLayout();
             this.plBottom.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
@@ -134,10 +134,10 @@ namespace PeldaVan.UnionCatalogUI {
             this.ResumeLayout(false);
         }
 
-        private Zry.UI.ExWaterMarkTextBox txtCondition;
+        private Elremex.UI.ExWaterMarkTextBox txtCondition;
         private System.Windows.Forms.Label label2;
-        private Zry.UI.ExDataGridView dataGridView1;
+        private Elremex.UI.ExDataGridView dataGridView1;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
-        private Zry.UI.ExButton btOk;
+        private Elremex.UI.ExButton btOk;
     }
 }

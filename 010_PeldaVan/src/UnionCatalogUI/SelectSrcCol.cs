@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Zry.UI;
+using Elremex.UI;
 
 namespace PeldaVan.UnionCatalogUI {
     public partial class SelectSrcCol:ExModalFrom {
