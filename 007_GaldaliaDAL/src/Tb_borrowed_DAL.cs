@@ -59,7 +59,7 @@ namespace Galdalia.DAL
             object obj = DbHelperSQL.GetSingle(strSql.ToString(), parameters);
             if (obj == null)
             {
-                return 1;
+                return 0;
             }
             else
             {

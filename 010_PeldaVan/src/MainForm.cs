@@ -11,7 +11,7 @@ namespace PeldaVan
 {
     public partial class MainForm : Form
     {
-        private FindBook_Z3950 bll = new FindBook_Z3950();
+        private BcFindBook_Json bll = new BcFindBook_Json();
         private Point _mousePoint;
 
         public MainForm()

@@ -1,5 +1,4 @@
 using Galdalia.BLL;
-using Galdalia.BLL.Bcconfig;
 using Galdalia.Model;
 using GALDALIA.DBUtility;
 using System;

@@ -1,6 +1,6 @@
 using DalsaVo.Network;
 using Galdalia.Model;
-using Bc.Z3950;
+using Galdalia.Z3950;
 using PeldaVan.Config;
 using Newtonsoft.Json;
 using System.Collections.Generic;

@@ -1,11 +1,10 @@
 using DalsaVo;
 using DalsaVo.Events;
 using Galdalia.BLL;
-using Galdalia.BLL.Bcconfig;
 using Galdalia.Marc;
 using Galdalia.Marc.Model;
 using Galdalia.Model;
-using Bc.Z3950;
+using Galdalia.Z3950;
 using GALDALIA.DBUtility;
 using PeldaVan.Config;
 using Newtonsoft.Json;
@@ -33,13 +32,13 @@ namespace PeldaVan.Service
         /// </summary>
         private readonly Regex _sqlScriptSplitRegEx = new Regex(@"^\s*GO\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
         public DBFindBook dbFindBook { get; private set; }
-        public FindBook_Z3950 z3950 { get; private set; }
+        public BcFindBook_Json z3950 { get; private set; }
 
         public BookFindManagement()
         {
 
             dbFindBook = new DBFindBook();
-            z3950 = new FindBook_Z3950();
+            z3950 = new BcFindBook_Json();
 
 
 

@@ -28,6 +28,14 @@ var jsonOut = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRela
 static string Field(JsonObject o, string name) =>
     o[name] is JsonValue v ? (v.TryGetValue(out string s) ? s : v.ToJsonString()) : null;
 static string NormIsbn(string s) => s?.Replace("-", "").Trim().ToUpperInvariant() ?? "";
+// Percent-decode a query part. HttpListener reads a raw (unescaped) UTF-8 request line as Latin-1, so if the
+// decoded text is all Latin-1 and its bytes are valid UTF-8, read them as UTF-8.
+static string Unescape(string s)
+{
+    s = Uri.UnescapeDataString(s.Replace('+', ' '));
+    if (s.Any(c => c > 0xFF) || s.All(c => c < 0x80)) return s;
+    try { return new UTF8Encoding(false, true).GetString(Encoding.Latin1.GetBytes(s)); } catch (DecoderFallbackException) { return s; }
+}
 
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");
@@ -53,7 +61,7 @@ while (true)
             {
                 int eq = pair.IndexOf('=');
                 string k = eq < 0 ? pair : pair[..eq], v = eq < 0 ? "" : pair[(eq + 1)..];
-                q[Uri.UnescapeDataString(k.Replace('+', ' '))] = Uri.UnescapeDataString(v.Replace('+', ' '));
+                q[Unescape(k)] = Unescape(v);
             }
             string key = q.GetValueOrDefault("isbn", "").Trim();
             bool byTitle = q.GetValueOrDefault("title", "0").Trim() == "1";
@@ -79,7 +87,7 @@ while (true)
             if (dataFile != null)
             {
                 var all = new JsonArray(records.Select(r => (JsonNode)r.DeepClone()).ToArray());
-                File.WriteAllText(dataFile + ".tmp", all.ToJsonString(jsonOut), Encoding.UTF8);
+                File.WriteAllText(dataFile + ".tmp", all.ToJsonString(jsonOut));
                 File.Move(dataFile + ".tmp", dataFile, true);
             }
             Console.WriteLine($"{(old >= 0 ? "replaced" : "stored")} {Field(rec, "bk_isbn")} {Field(rec, "bk_name")}");

@@ -1,13 +1,10 @@
 using System;
 using Galdalia.Marc;
 using Galdalia.BLL;
-using Galdalia.Marc.MarcStandard;
-using Galdalia.Marc.MarcModel;
 using Elremex.UI;
 using GALDALIA.DBUtility;
 using System.Windows.Forms;
 using Galdalia.Model;
-using Galdalia.Marc.MarcDBOperate;
 using PeldaVan.Service;
 using System.Collections.Generic;
 using PeldaVan.Model;
