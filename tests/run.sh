@@ -6,6 +6,7 @@ cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build PeldaVan.sln -nologo -v q
 dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q
+dotnet build stubs/BookService/BookService.csproj -c Release -nologo -v q
 port=$(/usr/bin/python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 data=$(mktemp -d)
 dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port "$port" --data "$data" &

@@ -3,6 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 using Galdalia.Model;
 using Galdalia.DAL;
+using DalsaVo.Data;
 namespace Galdalia.BLL
 {
 	/// <summary>
@@ -206,6 +207,7 @@ namespace Galdalia.BLL
 							model.lb_suit=false;
 						}
 					}
+					model.marctext=dt.Rows[n].stringValue("marctext");
 					modelList.Add(model);
 				}
 			}

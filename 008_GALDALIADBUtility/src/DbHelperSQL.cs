@@ -185,9 +185,11 @@ namespace GALDALIA.DBUtility
 		/// </summary>
 		public static DataSet Query(string SQLString, params SqlParameter[] cmdParms)
 		{
-			DataSet ds = new DataSet();
-			DataTable dt = Query2(SQLString, cmdParms);
-			ds.Tables.Add(dt ?? new DataTable());
+			DataSet ds = Fill(connectionString, SQLString, cmdParms) ?? new DataSet();
+			if (ds.Tables.Count == 0)
+			{
+				ds.Tables.Add(new DataTable());
+			}
 			return ds;
 		}
 
@@ -212,6 +214,15 @@ namespace GALDALIA.DBUtility
 		/// </summary>
 		public static DataTable QueryWithConnection(string connection, string SQLString, params SqlParameter[] cmdParms)
 		{
+			DataSet ds = Fill(connection, SQLString, cmdParms);
+			return ds == null ? null : (ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable());
+		}
+
+		/// <summary>
+		/// 查询结果填入DataSet，出错返回null
+		/// </summary>
+		private static DataSet Fill(string connection, string SQLString, SqlParameter[] cmdParms)
+		{
 			try
 			{
 				using (SqlConnection conn = new SqlConnection(connection))
@@ -223,7 +234,7 @@ namespace GALDALIA.DBUtility
 						DataSet ds = new DataSet();
 						da.Fill(ds);
 						cmd.Parameters.Clear();
-						return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
+						return ds;
 					}
 				}
 			}

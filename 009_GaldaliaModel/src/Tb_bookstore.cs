@@ -70,6 +70,7 @@ namespace Galdalia.Model
         public int bk_sysid { get; set; }
         public int getdatatimes { get; set; }
         public bool lb_suit { get; set; }
+        public string marctext { get; set; }
 
         /// <summary>
         /// 状态文本
@@ -101,7 +102,7 @@ namespace Galdalia.Model
             bk_size = info.bk_size; bk_share = info.bk_share; bk_print = info.bk_print; bk_lang = info.bk_lang;
             bk_seri = info.bk_seri; bk_oth = info.bk_oth; bk_py = info.bk_py; bk_state = info.bk_state;
             bk_type = info.bk_type; bk_fz = info.bk_fz; bk_905 = info.bk_905; bk_pc = info.bk_pc;
-            updatetimes = info.updatetimes; bk_sysid = info.bk_sysid; getdatatimes = info.getdatatimes; lb_suit = info.lb_suit;
+            updatetimes = info.updatetimes; bk_sysid = info.bk_sysid; getdatatimes = info.getdatatimes; lb_suit = info.lb_suit; marctext = info.marctext;
         }
 
         /// <summary>
@@ -118,7 +119,7 @@ namespace Galdalia.Model
                 bk_size = bk_size, bk_share = bk_share, bk_print = bk_print, bk_lang = bk_lang,
                 bk_seri = bk_seri, bk_oth = bk_oth, bk_py = bk_py, bk_state = bk_state,
                 bk_type = bk_type, bk_fz = bk_fz, bk_905 = bk_905, bk_pc = bk_pc,
-                updatetimes = updatetimes, bk_sysid = bk_sysid, getdatatimes = getdatatimes, lb_suit = lb_suit
+                updatetimes = updatetimes, bk_sysid = bk_sysid, getdatatimes = getdatatimes, lb_suit = lb_suit, marctext = marctext
             };
         }
     }

@@ -472,8 +472,8 @@ namespace PeldaVan.AddBookUI
                     }
                     if (isNew)
                     {
-                        // In edit mode barid is not overwritten here, so updateBook can tell the
-                        // old barcode from the new one.
+                        // In edit mode barid is set only when saving, after the old barcode has
+                        // been kept for updateBook.
                         currentData.barid = txtItemId.Text;
                     }
                     currentData.store = txtGcd.SelectedValue.ToString();
@@ -520,7 +520,9 @@ namespace PeldaVan.AddBookUI
                     }
                     else
                     {
-                        string msg = ServiceCenter.Instance.addBookService.updateBook(currentData, txtItemId.Text);
+                        string oldItemId = currentData.barid;
+                        currentData.barid = txtItemId.Text;
+                        string msg = ServiceCenter.Instance.addBookService.updateBook(currentData, oldItemId);
                         if (string.IsNullOrWhiteSpace(msg))
                         {
                             changed = true;
@@ -528,6 +530,7 @@ namespace PeldaVan.AddBookUI
                         }
                         else
                         {
+                            currentData.barid = oldItemId;
                             showInfo(string.Format("修改典藏信息失败：{0}", msg), true);
                         }
                     }

@@ -1,2 +1,0 @@
-// TEMPORARY SCAFFOLD so the project compiles while the real class is written; delete this file when writing it.
-namespace PeldaVan.UnionCatalogUI { public class UnionCatalogEdit : Elremex.UI.ExModalFrom { public UnionCatalogEdit() { } public UnionCatalogEdit(Galdalia.Model.Tb_info i) { } public UnionCatalogEdit(string isbn) { } public Galdalia.Model.Tb_info currentData { get { return null; } } } }
