@@ -30,5 +30,11 @@ namespace PeldaVan
         {
             Close();
         }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            FormRelease.release(this);
+        }
     }
 }

@@ -57,6 +57,7 @@ namespace PeldaVan
 
         private void frmLogin_FormClosed(object sender, FormClosedEventArgs e)
         {
+            FormRelease.release(this);
             // 启动登录未通过时，主窗体不能继续打开
             if (first && !logined)
             {

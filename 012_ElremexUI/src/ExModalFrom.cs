@@ -87,6 +87,19 @@ namespace Elremex.UI
             }
         }
 
+        /// <summary>
+        /// 关闭后释放弹出过的消息框并解除所属窗体：调用者不释放对话框，Mono在进程结束时终结它们会崩溃
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            foreach (Form owned in OwnedForms)
+            {
+                owned.Dispose();
+            }
+            Owner = null;
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Elremex.UI;
 using Galdalia.Marc;
 using Galdalia.Model;
