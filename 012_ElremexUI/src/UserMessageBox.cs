@@ -82,7 +82,7 @@ namespace Elremex.UI
                         finally
                         {
                             ev.Unsubscribe(onMsg);
-                            frm.post(() => { frm.finished = true; frm.Close(); });
+                            frm.finished = true;
                         }
                     });
                     thread.IsBackground = true;
@@ -125,6 +125,25 @@ namespace Elremex.UI
                 BackColor = Color.White;
                 Padding = new Padding(1);
                 Size = new Size(360, 100);
+                // 后台线程结束后由界面线程的定时器关闭对话框（Mono下投递的关闭消息可能丢失）
+                timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    if (finished)
+                    {
+                        timer.Stop();
+                        Close();
+                    }
+                };
+                timer.Start();
+            }
+
+            private readonly System.Windows.Forms.Timer timer;
+
+            protected override void OnFormClosed(FormClosedEventArgs e)
+            {
+                timer.Dispose();
+                base.OnFormClosed(e);
             }
 
             /// <summary>
