@@ -288,19 +288,12 @@ namespace PeldaVan
         #region 馆藏地
 
         /// <summary>
-        /// 有数据库连接时重新读取馆藏地(同时刷新缓存)，否则列表为空
+        /// 重新读取馆藏地(同时刷新缓存)，无法读取时列表为空
         /// </summary>
         private void loadPlaces()
         {
-            if (DbHelperSQL.checkConnection() && placeBll.GetList("") != null)
-            {
-                ServiceCenter.Instance.cacheService.refresh();
-                zDataGrid1.loadData();
-            }
-            else
-            {
-                zDataGrid1.setData(null);
-            }
+            ServiceCenter.Instance.cacheService.refresh();
+            zDataGrid1.loadData();
         }
 
         private bool checkDb()

@@ -1,6 +1,7 @@
 using Galdalia.BLL;
 using Galdalia.Model;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 
 namespace PeldaVan.Service
@@ -26,11 +27,12 @@ namespace PeldaVan.Service
         }
 
         /// <summary>
-        /// 从数据库重新读取
+        /// 从数据库重新读取；读取失败(如尚未初始化数据库)时为空
         /// </summary>
         public void refresh()
         {
-            placeList = bll.GetModelList("") ?? new List<Tb_place>();
+            DataTable dt = bll.GetList("");
+            placeList = dt == null ? new List<Tb_place>() : bll.DataTableToList(dt);
             placeDic = placeList.GroupBy(p => p.id).ToDictionary(g => g.Key, g => g.First());
         }
     }
