@@ -294,6 +294,8 @@ namespace PeldaVan.UnionCatalogUI
                 {
                     UserMessageBox.Info(this, string.Format("成功导入{0}条书籍记录,失败{1}条", records.Count - errorCount, errorCount));
                 }
+                // A disabled form is not closed under Mono.
+                this.Enabled = true;
                 this.Close();
             });
         }
