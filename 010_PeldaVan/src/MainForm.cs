@@ -13,6 +13,8 @@ namespace PeldaVan
     {
         private BcFindBook_Json bll = new BcFindBook_Json();
         private Point _mousePoint;
+        // Bounds before maximising; Mono's X11 driver reports a maximised window as Normal, so the state is kept here
+        private Rectangle _normalBounds;
 
         public MainForm()
         {
@@ -138,19 +140,21 @@ namespace PeldaVan
 
         private void btnMaxBox_Click(object sender, EventArgs e)
         {
-            if (base.WindowState == FormWindowState.Maximized)
+            if (!_normalBounds.IsEmpty)
             {
                 btnMaxBox.ExActiveBackgroundImage = Properties.Resources.放大_激活;
                 btnMaxBox.ExHoverBackgroundImage = Properties.Resources.放大_悬浮;
                 btnMaxBox.ExBackgroundImage = Properties.Resources.放大_正常;
-                base.WindowState = FormWindowState.Normal;
+                base.Bounds = _normalBounds;
+                _normalBounds = Rectangle.Empty;
             }
             else
             {
                 btnMaxBox.ExActiveBackgroundImage = Properties.Resources.还原_激活;
                 btnMaxBox.ExHoverBackgroundImage = Properties.Resources.还原_悬浮;
                 btnMaxBox.ExBackgroundImage = Properties.Resources.还原_正常;
-                base.WindowState = FormWindowState.Maximized;
+                _normalBounds = base.Bounds;
+                base.Bounds = Screen.FromControl(this).WorkingArea;
             }
         }
 
