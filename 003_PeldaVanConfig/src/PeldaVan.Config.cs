@@ -289,7 +289,7 @@ namespace PeldaVan.Config
                 IniFileHelper.WriteInt("UnionCatalog", "zchInStore", value ? 1 : 0, fileName);
             }
         }
-    
+
         // 按题名查询在线图书信息
         public bool searchBytitle
         {
@@ -324,5 +324,5 @@ namespace PeldaVan.Config
             { "barid", "条码号" }, { "place", "索书号" }, { "store", "馆藏地" }, { "state", "状态" },
             { "zj_mny", "租金" }, { "batch", "批次" }, { "ipt_tme", "入藏时间" }, { "user_id", "操作员" }
         };
-}
+    }
 }

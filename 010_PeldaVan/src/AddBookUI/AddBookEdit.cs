@@ -437,8 +437,8 @@ namespace PeldaVan.AddBookUI
 
         /// <summary>
         /// Validates the barcode (letters and digits only) and the store list, then copies the form
-        /// into currentData. In add mode it stores nmCount copies. In edit mode it passes the new
-        /// barcode separately, because currentData.barid still holds the old one.
+        /// into currentData. In add mode it stores nmCount copies. In edit mode it keeps the old
+        /// barcode, sets the new one on currentData and passes the old one to updateBook.
         /// </summary>
         private void btAdd_Click(object sender, EventArgs e)
         {
