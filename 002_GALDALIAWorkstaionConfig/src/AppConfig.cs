@@ -67,7 +67,7 @@ namespace GALDALIA.Workstaion.Config
         /// 手持无线高频
         /// </summary>
         [Description("手持无线高频")]
-        WIRELESS_HF = 4,
+        WIRELESS_HF = 5,
     }
 
     public enum OneCardType

@@ -61,12 +61,11 @@ namespace PeldaVan.Model
         public string zzh { get; set; }
 
         /// <summary>
-        /// Hashing stays per instance, so equal entries may land in different buckets; hashed sets
-        /// and dictionaries will not merge them.
+        /// Hashed on the pinyin, like Equals, so equal entries share a hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return pinyin.GetHashCode();
         }
     }
 }

@@ -312,6 +312,8 @@ namespace PeldaVan.Model
         {
             foreach (AuthorInfo info in firstName)
             {
+                // The entries are shared by every lookup, so a number left by an earlier one is cleared.
+                info.zzh = null;
                 // 特殊符号及拼音完全匹配的数据
                 var list = all.Where(t => t.pinyinWithSD.Equals(info.pinyinWithSD)).Select(t => t).OrderBy(t => t.SPChar).ToList();
                 if (string.IsNullOrWhiteSpace(secondName))

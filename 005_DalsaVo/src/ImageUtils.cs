@@ -17,8 +17,8 @@ namespace DalsaVo
     public class ImageUtils
     {
         /// <summary>
-        /// The inner Bitmap keeps reading its stream, so it is copied into a second Bitmap before
-        /// the stream is closed.
+        /// The inner Bitmap keeps reading its stream, so it is copied into a second Bitmap and
+        /// released before the stream is closed.
         /// </summary>
         public static Bitmap BytesToBitmap(byte[] Bytes)
         {
@@ -26,7 +26,8 @@ namespace DalsaVo
             try
             {
                 stream = new MemoryStream(Bytes);
-                return new Bitmap((Image)new Bitmap((Stream)stream));
+                using (Image image = new Bitmap((Stream)stream))
+                    return new Bitmap(image);
             }
             catch (ArgumentNullException ex)
             {
@@ -131,14 +132,14 @@ namespace DalsaVo
             MemoryStream pngStream = new MemoryStream();
             img.Save(pngStream, ImageFormat.Png);
 
-            // GetBuffer returns the whole internal buffer, which can be longer than the PNG, so
-            // trailing zero bytes may be written and counted.
-            byte[] pngData = pngStream.GetBuffer();
+            byte[] pngData = pngStream.ToArray();
+            img.Dispose();
+            pngStream.Dispose();
             // Length as six hex digits split into pairs, e.g. 0x012A3F gives "01","2A","3F",
             // written low byte first below; lengths over 0xFFFFFF do not fit.
             string[] dataLen = Convert.ToString(pngData.Length, 16).PadLeft(6, '0').ToString().Insert(2, " ").Insert(5, " ").Split(' ');
             // The 22-byte header (6 header plus 16 directory bytes) is why the data offset is
-            // 0x16; width and height 0 mean 256 in the icon format.
+            // 0x16; width and height 0 mean 256 in the icon format, which (byte)256 gives.
             var templ = new byte[]
                     {
                         0x00,0x00,  //key
@@ -146,8 +147,8 @@ namespace DalsaVo
                         0x01,0x00,  //count
 
                         //dir
-                        0x00,       //width
-                        0x00,       //height               
+                        (byte)size, //width
+                        (byte)size, //height               
                         0x00,       //camp 
                         0x00,       //reserved
                         0x01,0x00,

@@ -71,9 +71,8 @@ namespace Galdalia.BLL
                     sql.Add(string.Format("insert into tb_store_sn values('{2}','{0}','{1}')", escape(sn.tp_nme), escape(sn.sn_max), escape(gcd)));
                 }
             }
-            // The delete runs on its own before the insert transaction, so if the inserts fail the
-            // table stays empty.
-            deleteAll(gcd);
+            // The delete runs in the insert transaction, so if the inserts fail the old rows stay.
+            sql.Insert(0, string.IsNullOrWhiteSpace(gcd) ? "delete from  tb_tp_sn" : string.Format("delete from  tb_store_sn where store='{0}'", escape(gcd)));
             DbHelperSQL.ExecuteSqlTran(sql);
         }
         public void plus1(string gcd, List<Tb_sn> list)
@@ -92,7 +91,7 @@ namespace Galdalia.BLL
                     sql.Add(string.Format("insert into tb_store_sn values('{2}','{0}','{1}')", escape(sn.tp_nme), escape(sn.sn_max), escape(gcd)));
                 }
             }
-            deleteAll(gcd);
+            sql.Insert(0, string.IsNullOrWhiteSpace(gcd) ? "delete from  tb_tp_sn" : string.Format("delete from  tb_store_sn where store='{0}'", escape(gcd)));
             DbHelperSQL.ExecuteSqlTran(sql);
         }
 

@@ -321,7 +321,7 @@ namespace Galdalia.DAL
 			}
 			else
 			{
-				strSql.Append("order by T.ID desc");
+				strSql.Append("order by T.barid desc");
 			}
             strSql.Append(")AS Row, T.*  from tb_bookstore  T  ");
 			if (!string.IsNullOrEmpty(strWhere.Trim()))

@@ -245,7 +245,7 @@ namespace Galdalia.DAL
             }
             else
             {
-                strSql.Append("order by T.ID desc");
+                strSql.Append("order by T.logid desc");
             }
             strSql.Append(")AS Row, T.*,bk_name,rd_name  from tb_borrowed T join tb_reader on T.rd_id=tb_reader.rd_id join tb_bookstore on tb_bookstore.barid=T.zl_id join tb_info on tb_bookstore.bk_id=tb_info.bk_id   where zl_kind=1 ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))

@@ -255,7 +255,7 @@ namespace Galdalia.DAL
             }
             else
             {
-                strSql.Append("order by T.ID desc");
+                strSql.Append("order by T.zl_id desc");
             }
             strSql.Append(")AS Row, T.*  from tb_borrowpre T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))

@@ -257,9 +257,8 @@ namespace Galdalia.Model
             }
             else
             {
-                // dev_type.Value throws InvalidOperationException when dev_type is null; the
-                // devType property handles null without throwing.
-                DeviceType type = (DeviceType)(dev_type.Value);
+                // devType maps a null dev_type to Unknown.
+                DeviceType type = devType;
                 if (type == DeviceType.Unknown)
                 {
                     return "未知的设备类型";
@@ -281,7 +280,7 @@ namespace Galdalia.Model
 
         /// <summary>
         /// Checks for adding a device: a name, a collection location and a non-zero type are
-        /// needed. dev_type.Value throws when dev_type is null.
+        /// needed; a null dev_type counts as Unknown.
         /// </summary>
         public string checkAddEroor()
         {
@@ -294,7 +293,7 @@ namespace Galdalia.Model
             {
                 result = "馆藏地不可为空!";
             }
-            else if (dev_type.Value == 0)
+            else if (devType == DeviceType.Unknown)
             {
                 return "未知的设备类型";
             }

@@ -135,7 +135,8 @@ namespace PeldaVan
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            this.CreateGraphics().DrawRectangle(new Pen(Color.FromArgb(255, 195, 195, 195), 1f), 0, 0, base.Width - 1, base.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(255, 195, 195, 195), 1f))
+                e.Graphics.DrawRectangle(pen, 0, 0, base.Width - 1, base.Height - 1);
         }
 
         private void btnMaxBox_Click(object sender, EventArgs e)
@@ -213,7 +214,9 @@ namespace PeldaVan
                 {
                     btAd.Visible = false;
                 }
+                reg.Dispose();
             }
+            frm.Dispose();
         }
 
         private bool logined = false;

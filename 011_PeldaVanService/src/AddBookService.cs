@@ -397,7 +397,8 @@ namespace PeldaVan.Service
         }
         /// <summary>
         /// Branch-scoped twin of AddBookNoStore: the series and class counters are keyed by
-        /// request.store. The barcode check and the first-copy check still span all branches.
+        /// request.store, and so is the first-copy check, as in getaAddBookInfo(info, storeid). The
+        /// barcode check still spans all branches.
         /// </summary>
         public string AddBookWithStore(Tb_bookstore request)
         {
@@ -410,7 +411,7 @@ namespace PeldaVan.Service
             dt = DbHelperSQL.Query2("select * from tb_info where bk_id=@bk_id", sqlParam("@bk_id", request.bk_id));
             if (dt != null && dt.Rows.Count > 0)
             {
-                DataTable dtBook = DbHelperSQL.Query2("select * from tb_bookstore   where bk_id=@bk_id", sqlParam("@bk_id", request.bk_id));
+                DataTable dtBook = DbHelperSQL.Query2("select * from tb_bookstore   where bk_id=@bk_id and store=@store", sqlParam("@bk_id", request.bk_id), sqlParam("@store", request.store));
                 if (dtBook == null || dtBook.Rows.Count == 0)
                 {
                     if (dt.Rows[0]["lb_suit"] != null && dt.Rows[0]["lb_suit"].ToString().Equals("1") || dt.Rows[0]["lb_suit"].ToString().Equals("True"))

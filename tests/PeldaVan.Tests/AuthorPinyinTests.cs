@@ -22,6 +22,30 @@ namespace PeldaVan.Tests
             Assert.Equal(totals.Split('|'), list.Select(p => p.total));
         }
 
+        /// <summary>
+        /// Author numbers from the author table (py.auth is not shipped, so the table is filled here): the
+        /// surname's entries are ordered by their third character, and the second name's initial picks the
+        /// last entry at or below it.
+        /// </summary>
+        [Fact]
+        public void AuthorNumberIsTakenFromTheTableForEachNameAlone()
+        {
+            var table = AuthorUtil.Instance.authList;
+            table.Add(new AuthorInfo { hanzi = "张", pinyin = "zhang", pinyinWithSD = "zhang1", SPChar = "B", num = 10 });
+            table.Add(new AuthorInfo { hanzi = "张", pinyin = "zhang", pinyinWithSD = "zhang1", SPChar = "M", num = 20 });
+            try
+            {
+                Assert.Single(table.Distinct()); // one reading
+                Assert.Equal("Z20", AuthorUtil.Instance.getPinyinNum("张三").Single().value);
+                Assert.Equal("Z10", AuthorUtil.Instance.getPinyinNum("张丽").Single().value);
+                Assert.Null(AuthorUtil.Instance.getPinyinNum("张爱").Single().value); // A is below every entry
+            }
+            finally
+            {
+                table.Clear();
+            }
+        }
+
         [Fact]
         public void TitleInitialsKeepLettersAndDigits()
         {

@@ -101,6 +101,7 @@ namespace PeldaVan.Tests
             Assert.Equal(barids.Take(2), page1.Select(c => c.barid));
             Assert.Equal(barids.Skip(2), page2.Select(c => c.barid));
             Assert.Equal("朝花夕拾", page2[0].bk_name);
+            Assert.Equal(barids.AsEnumerable().Reverse(), bll.GetModelListByPage(where, "", 1, 3).Select(c => c.barid));
         }
 
         [Fact]

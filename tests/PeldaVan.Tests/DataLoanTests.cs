@@ -63,6 +63,7 @@ namespace PeldaVan.Tests
             Assert.All(list, l => { Assert.Equal("张三", l.readerName); Assert.Equal("边城", l.bookName); });
             Assert.Equal(3, logBll.GetRecordCount(where));
             Assert.Equal(ids.Skip(2), logBll.GetModelListByPage(where, "logid", 2, 2).Select(l => l.logid));
+            Assert.Equal(ids.AsEnumerable().Reverse(), logBll.GetModelListByPage(where, "", 1, 3).Select(l => l.logid)); // no order: newest first
         }
 
         [Fact]
@@ -92,6 +93,7 @@ namespace PeldaVan.Tests
             Assert.Equal(ids, preBll.GetModelList(where).Select(p => p.zl_id).OrderBy(z => z));
             Assert.Equal(3, preBll.GetRecordCount(where));
             Assert.Equal(ids.Take(2), preBll.GetModelListByPage(where, "zl_id", 1, 2).Select(p => p.zl_id));
+            Assert.Equal(ids.AsEnumerable().Reverse(), preBll.GetModelListByPage(where, "", 1, 3).Select(p => p.zl_id));
         }
     }
 }

@@ -51,6 +51,12 @@ namespace PeldaVan.Tests
             bll.sub1(store, list);
             bll.sub1(store, list);
             Assert.Equal(new Dictionary<string, string> { { "I247", "008" }, { "K825", "A/0" } }, Counters(store));
+
+            // an insert that fails (a prefix twice) keeps the stored counters
+            list.Add(new Tb_sn { tp_nme = "I247", sn_max = "1" });
+            bll.plus1(store, list);
+            bll.sub1(store, list);
+            Assert.Equal(new Dictionary<string, string> { { "I247", "008" }, { "K825", "A/0" } }, Counters(store));
         }
 
         [Fact]

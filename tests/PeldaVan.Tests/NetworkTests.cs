@@ -110,6 +110,23 @@ namespace PeldaVan.Tests
             Assert.Equal((200, ""), (empty.status, empty.body)); // empty handler result: no body
         }
 
+        [Fact]
+        public void PausedHttpServerClosesRequestsWithoutAnAnswer()
+        {
+            string url = StartServer();
+            HttpServerManagement.Instance.stopListen();
+            try
+            {
+                var paused = Send("GET", url + "/api/book?isbn=1&title=0");
+                Assert.Equal((200, ""), (paused.status, paused.body));
+            }
+            finally
+            {
+                HttpServerManagement.Instance.startListen();
+            }
+            Assert.Equal(200, Send("GET", url + "/api/book?isbn=1&title=0").status);
+        }
+
         /// <summary>Undoes EncodeAndDecode.uuencode: a length character, then 4 characters for 3 bytes.</summary>
         static byte[] UuDecode(string text)
         {

@@ -473,6 +473,11 @@ namespace PeldaVan.Tests
             Assert.Equal("", Adder.AddBook(inStore));
             Assert.Equal("2", Scalar("select sn_max from tb_store_sn where tp_nme='{0}' and store='S05'", other.bk_class));
             Assert.Null(Scalar("select sn_max from tb_tp_sn where tp_nme='{0}'", other.bk_class));
+            // the title's first copy in another location advances that location's counter
+            var elsewhere = Adder.getaAddBookInfo(other, "S06");
+            elsewhere.barid = DatabaseFixture.Unique("B"); elsewhere.store = "S06";
+            Assert.Equal("", Adder.AddBook(elsewhere));
+            Assert.Equal("2", Scalar("select sn_max from tb_store_sn where tp_nme='{0}' and store='S06'", other.bk_class));
         }
 
         [Fact]

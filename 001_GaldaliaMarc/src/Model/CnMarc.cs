@@ -133,6 +133,7 @@ namespace Galdalia.Marc.Model
                         }
                         catch
                         {
+                            Erorr = true;
                         }
                     }
                     /// 依次读取头表、目次区，数据区的内容

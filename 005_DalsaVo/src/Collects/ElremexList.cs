@@ -35,9 +35,8 @@ namespace DalsaVo.Collects
         /// <param name="t"></param>
         public new void Remove(T t)
         {
-            // The callback runs even when the item was not in the list.
-            base.Remove(t);
-            if (ChangeAction != null)
+            // The callback runs only when the item was in the list.
+            if (base.Remove(t) && ChangeAction != null)
             {
                 ChangeAction(false, t);
             }

@@ -12,7 +12,7 @@ namespace DalsaVo.ComSer
     public class ComInstance
     {
         /// <summary>
-        /// Not used by any of the shown methods.
+        /// Guards tempData and tempDataLenth between the serial event thread and SendReuqest.
         /// </summary>
         private readonly object _lockCom = new object();
         /// <summary>
@@ -53,8 +53,7 @@ namespace DalsaVo.ComSer
             }
             serPort.BaudRate = config.BaudRate;
             serPort.DataBits = config.dataBits;
-            // StopBits is always One; config.stopBit is not applied.
-            serPort.StopBits = StopBits.One;
+            serPort.StopBits = config.stopBit;
             serPort.Parity = config.parity;
             serPort.PortName = config.comName;
         }
@@ -126,7 +125,7 @@ namespace DalsaVo.ComSer
                 SerialPort sp = (SerialPort)sender;
                 if (sp != null)
                 {
-                    handleDataReceive(sp);
+                    lock (_lockCom) handleDataReceive(sp);
                 }
             }
             catch (Exception ee)
@@ -199,10 +198,13 @@ namespace DalsaVo.ComSer
                     // bytes or an earlier Set cannot complete this request.
                     _signal.Reset();
                     byte[] data = package.generateFrameData();
-                    Logger.Debug(string.Format("{0}{1}{2}",package.RequestName,Environment.NewLine,BitConverter.ToString(data).Replace("-"," ")));
-                    CurrentRequest = package;
-                    tempData = null;
-                    tempDataLenth = 0;
+                    Logger.Debug(string.Format("{0}{1}{2}",package.RequestName,Environment.NewLine,BitConverter.ToString(data ?? new byte[0]).Replace("-"," ")));
+                    lock (_lockCom)
+                    {
+                        CurrentRequest = package;
+                        tempData = null;
+                        tempDataLenth = 0;
+                    }
                     if (data != null && data.Length > 0)
                     {
                         serPort.Write(data, 0, data.Length);

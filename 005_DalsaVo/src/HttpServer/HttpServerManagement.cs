@@ -122,6 +122,7 @@ namespace DalsaVo.HttpServer
             if (!isListening)
             {
                 Logger.Debug("处于与服务器断开状态,不处理回调请求");
+                ((HttpListenerContext)obj).Response.Close();
                 return;
             }
             HttpListenerContext context = (HttpListenerContext)obj;

@@ -83,10 +83,10 @@ namespace DalsaVo.Network
         {
             try
             {
-                // WebClient is never disposed here.
-                WebClient wc = new WebClient();
-
-                return wc.DownloadData(to_uri);
+                using (WebClient wc = new WebClient())
+                {
+                    return wc.DownloadData(to_uri);
+                }
             }
             catch (Exception ex)
             {

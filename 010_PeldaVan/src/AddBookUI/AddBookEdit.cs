@@ -154,6 +154,8 @@ namespace PeldaVan.AddBookUI
                 // An existing place, or edit mode, always shows the stored value unchanged.
                 if (isNew && string.IsNullOrWhiteSpace(currentData.place))
                 {
+                    // The previous title's call number is cleared, so it is never kept for this one.
+                    this.txtIndex.Text = "";
                     switch (AppConfig.Instance.IndexType)
                     {
                         case 0:

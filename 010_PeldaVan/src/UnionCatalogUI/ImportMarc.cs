@@ -57,7 +57,6 @@ namespace PeldaVan.UnionCatalogUI
         /// <param name="ecodingName"></param>
         private void readRecords(string ecodingName)
         {
-            this.records.Clear();
             Encoding encoding = null;
             try
             {
@@ -71,14 +70,15 @@ namespace PeldaVan.UnionCatalogUI
             if (encoding != null)
             {
                 this.currentEncoding = encoding;
+                this.records.Clear();
                 this.records.AddRange(File.ReadAllLines(fileName, encoding));
                 this.lbTotal.Text = this.records.Count.ToString();
             }
             else
             {
                 UserMessageBox.Error("不存在的编码格式.");
-                // On a bad name the box is set back to the last encoding that worked, so the box
-                // always shows the encoding the records were read with.
+                // On a bad name the records read before are kept and the box is set back to the
+                // last encoding that worked, so the box always shows the encoding they were read with.
                 this.cbMarcEncoding.Text = this.currentEncoding.BodyName.ToUpper();
             }
         }
@@ -97,14 +97,16 @@ namespace PeldaVan.UnionCatalogUI
         {
             // info905 is filled only when the holdings box was checked in btAdd_Click; each entry
             // holds the three-character field tag at [0] and the one-character subfield code at
-            // [1].
+            // [1]. Call numbers in another field than the barcodes come from that field's first
+            // occurrence.
             List<Field> fieldList = marc.FindAll(info905["id"][0]);
             if (fieldList != null && fieldList.Count > 0)
             {
                 foreach (var field in fieldList)
                 {
                     List<Subfield> barids = field.FindAll(info905["id"][1]);
-                    List<Subfield> places = field.FindAll(info905["index"][1]);
+                    Field placeField = info905["index"][0] == info905["id"][0] ? field : marc.Find(info905["index"][0]);
+                    List<Subfield> places = placeField == null ? null : placeField.FindAll(info905["index"][1]);
                     if (barids == null)
                     {
                         // A field without barcode subfields ends the whole scan, so later matching
@@ -119,7 +121,7 @@ namespace PeldaVan.UnionCatalogUI
                         {
                             bookStore.barid = barids[i].data;
                         }
-                        if (places != null)
+                        if (places != null && places.Count > 0)
                         {
                             if (i < places.Count)
                             {
@@ -181,8 +183,8 @@ namespace PeldaVan.UnionCatalogUI
             int errorCount = 0;
             int bookErrorCount = 0;
             // When the holdings box is unchecked, no location check runs, so an empty location
-            // list makes SelectedValue null here.
-            string gcd = this.txtGcd.SelectedValue.ToString();
+            // list makes SelectedValue null here and gcd null.
+            string gcd = this.txtGcd.SelectedValue?.ToString();
             List<Tb_info> infoList = new List<Tb_info>();
             List<Tb_bookstore> bookList = new List<Tb_bookstore>();
             UserMessageBox.showWaiting(() =>

@@ -43,6 +43,7 @@ namespace PeldaVan.UnionCatalogUI
             builder.UserID = txtDbUser.Text.Trim();
             builder.Password = txtDbPwd.Text.Trim();
             connection = builder.ToString();
+            tables = null;
             UserMessageBox.showWaitingFinishedAction(
                 () =>
                 {

@@ -94,7 +94,8 @@ namespace PeldaVan.UnionCatalogUI
                 //非控件回填
                 if (infoDatagridView.Rows[var].Cells[1] != null)
                 {
-                    if (infoDatagridView.Rows[var].Cells[4].Value == null || (bool)infoDatagridView.Rows[var].Cells[4].Value == true)
+                    // The click comes before the box changes, so an unticked box is being ticked.
+                    if (infoDatagridView.Rows[var].Cells[4].Value == null || (bool)infoDatagridView.Rows[var].Cells[4].Value == false)
                     {
                         bookDatagrid.Rows[0].Cells[1].Value = infoDatagridView.Rows[var].Cells[1].Value;
                     }

@@ -100,6 +100,9 @@ namespace PeldaVan.UnionCatalogUI
             srcConnection = conn;
             target.Clear();
             indexValues.Clear();
+            infoCount = 0;
+            haveStatus = false;
+            haveState = false;
             this.infoTabel = infoTabel;
             this.oneTabel = oneTabel;
             this.bookTabel = bookTabel;
@@ -210,7 +213,7 @@ namespace PeldaVan.UnionCatalogUI
                 {
                     if (v.Value!=null)
                     {
-                        s.Append(string.Format("'{0}',",v.Value.Replace("'","")));
+                        s.Append(string.Format("'{0}',",v.Value.Replace("'","''")));
                     }
                     else
                     {
@@ -331,6 +334,10 @@ namespace PeldaVan.UnionCatalogUI
                                 {
                                     return string.Format("编目表：列名'{0}'的值为唯一值，但是映射实际值重复！", s.desId);
                                 }
+                                else
+                                {
+                                    indexValues[s.desId].Add(value);
+                                }
                             }
                             if (s.srcIndex)
                             {
@@ -443,6 +450,10 @@ namespace PeldaVan.UnionCatalogUI
                                     {
                                         return string.Format("典藏表：列名'{0}'的值为唯一值，但是映射实际值重复！", s.desId);
                                     }
+                                    else
+                                    {
+                                        indexValues[s.desId].Add(value);
+                                    }
                                 }
                             }
                             else if (s.notNull || s.index)
@@ -498,7 +509,8 @@ namespace PeldaVan.UnionCatalogUI
             {
                 foreach (var s in bookList)
                 {
-                    if (s.index && row[s.desId] != null && indexValues.ContainsKey(s.desId) && indexValues[s.desId].Contains(row[s.desId].ToString()))
+                    // The linking-key row (编目主键) is no column of tb_bookstore and has no values here.
+                    if (s.index && indexValues.ContainsKey(s.desId) && row[s.desId] != null && indexValues[s.desId].Contains(row[s.desId].ToString()))
                     {
                         return string.Format("典藏表：列名'{0}'的值为唯一值，但是映射实际值与原数据库里的数据重复！", s.srcId);
                     }
