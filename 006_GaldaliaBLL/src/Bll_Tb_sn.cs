@@ -72,7 +72,7 @@ namespace Galdalia.BLL
                 }
             }
             // The delete runs in the insert transaction, so if the inserts fail the old rows stay.
-            sql.Insert(0, string.IsNullOrWhiteSpace(gcd) ? "delete from  tb_tp_sn" : string.Format("delete from  tb_store_sn where store='{0}'", escape(gcd)));
+            sql.Insert(0, deleteAllSql(gcd));
             DbHelperSQL.ExecuteSqlTran(sql);
         }
         public void plus1(string gcd, List<Tb_sn> list)
@@ -91,7 +91,7 @@ namespace Galdalia.BLL
                     sql.Add(string.Format("insert into tb_store_sn values('{2}','{0}','{1}')", escape(sn.tp_nme), escape(sn.sn_max), escape(gcd)));
                 }
             }
-            sql.Insert(0, string.IsNullOrWhiteSpace(gcd) ? "delete from  tb_tp_sn" : string.Format("delete from  tb_store_sn where store='{0}'", escape(gcd)));
+            sql.Insert(0, deleteAllSql(gcd));
             DbHelperSQL.ExecuteSqlTran(sql);
         }
 
@@ -318,14 +318,7 @@ namespace Galdalia.BLL
                 if (dict.Count > 0)
                 {
                     List<string> sql = new List<string>();
-                    if (string.IsNullOrWhiteSpace(gcd))
-                    {
-                        sql.Add("delete from  tb_tp_sn");
-                    }
-                    else
-                    {
-                        sql.Add( string.Format("delete from  tb_store_sn where store='{0}'",escape(gcd)));
-                    }
+                    sql.Add(deleteAllSql(gcd));
                     
                     // The delete and the inserts go into one list, so they run in the same
                     // transaction.
@@ -350,13 +343,19 @@ namespace Galdalia.BLL
         }
         public void deleteAll(string gcd)
         {
-            if (string.IsNullOrWhiteSpace(gcd)) {
-                DbHelperSQL.ExecuteSql("delete from  tb_tp_sn");
-            }
-            else
+            DbHelperSQL.ExecuteSql(deleteAllSql(gcd));
+        }
+
+        /// <summary>
+        /// The statement that deletes the counters of one store, or the all-store ones when gcd is blank.
+        /// </summary>
+        private static string deleteAllSql(string gcd)
+        {
+            if (string.IsNullOrWhiteSpace(gcd))
             {
-                DbHelperSQL.ExecuteSql(string.Format("delete from  tb_store_sn where store='{0}'", escape(gcd)));
+                return "delete from  tb_tp_sn";
             }
+            return string.Format("delete from  tb_store_sn where store='{0}'", escape(gcd));
         }
      
 
