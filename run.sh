@@ -12,7 +12,7 @@ export MONO_IOMAP=all
 sql_port=${PELDAVAN_SQL_PORT:-14330}
 book_port=8090
 home=${PELDAVAN_HOME:-$HOME/.peldavan}
-out=$PWD/010_PeldaVan/bin/Debug/net48
+out=$PWD/PeldaVan/bin/Debug/net48
 
 dotnet build PeldaVan.sln -nologo -v q
 dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q
