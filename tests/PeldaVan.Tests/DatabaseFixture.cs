@@ -9,7 +9,7 @@ namespace PeldaVan.Tests
 {
     /// <summary>
     /// One fresh database per test run on the SQL Server at PELDAVAN_SQL ("host,port"), set up with
-    /// the program's own script (011_PeldaVanService/src/Resource1.sql) through DbHelperSQL.
+    /// the program's own script (PeldaVan.Service/Resource1.sql) through DbHelperSQL.
     /// </summary>
     public class DatabaseFixture
     {

@@ -27,7 +27,7 @@ namespace PeldaVan.Tests
     public class SingletonsCollection { }
 
     /// <summary>
-    /// The services part (011_PeldaVanService) as the program calls it through ServiceCenter.Instance:
+    /// The services part (PeldaVan.Service) as the program calls it through ServiceCenter.Instance:
     /// MARC conversion and export, the setup script, title lookup in the catalogue and on the book-data
     /// service, call numbers and copies. Settings come from AppConfig.init on a temp copy of the shipped
     /// config.ini (the MARC mapping and server list are read from the test output's config/ folder).
