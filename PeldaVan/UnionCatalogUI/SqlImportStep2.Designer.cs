@@ -271,7 +271,7 @@ namespace PeldaVan.UnionCatalogUI
             this.ClientSize = new System.Drawing.Size(851, 476);
             this.Name = "SqlImportStep2";
             this.Text = "SQL导入-映射字段";
-            this.Load += new System.EventHandler(this.SqlImportStep1_Load);
+            this.Load += new System.EventHandler(this.SqlImportStep2_Load);
             this.plMain.ResumeLayout(false);
             this.plBottom.ResumeLayout(false);
             this.plBottom.PerformLayout();

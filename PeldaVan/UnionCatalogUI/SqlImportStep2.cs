@@ -135,7 +135,7 @@ namespace PeldaVan.UnionCatalogUI
         /// <summary>
         /// 初始化Load事件
         /// </summary>
-        private void SqlImportStep1_Load(object sender, EventArgs e)
+        private void SqlImportStep2_Load(object sender, EventArgs e)
         {
             UserMessageBox.showWaitingFinishedAction(() =>
             {
