@@ -77,8 +77,8 @@ namespace PeldaVan.UnionCatalogUI
                     // column into the holdings linking row so both stay in step.
                     if (!oneTabel && view == infoDatagridView)
                     {
-                        int var = e.RowIndex;
-                        if (infoDatagridView.Rows[var].Cells[4].Value != null && (bool)infoDatagridView.Rows[var].Cells[4].Value == true)
+                        int rowIndex = e.RowIndex;
+                        if (infoDatagridView.Rows[rowIndex].Cells[4].Value != null && (bool)infoDatagridView.Rows[rowIndex].Cells[4].Value == true)
                         {
                             bookDatagrid.Rows[0].Cells[1].Value = selectSrcCol.selected;
                         }
@@ -90,14 +90,14 @@ namespace PeldaVan.UnionCatalogUI
             // columns, so this branch is only reached from the catalogue grid.
             if (e.ColumnIndex == 4 && oneTabel == false)
             {
-                int var = e.RowIndex;
+                int rowIndex = e.RowIndex;
                 //非控件回填
-                if (infoDatagridView.Rows[var].Cells[1] != null)
+                if (infoDatagridView.Rows[rowIndex].Cells[1] != null)
                 {
                     // The click comes before the box changes, so an unticked box is being ticked.
-                    if (infoDatagridView.Rows[var].Cells[4].Value == null || (bool)infoDatagridView.Rows[var].Cells[4].Value == false)
+                    if (infoDatagridView.Rows[rowIndex].Cells[4].Value == null || (bool)infoDatagridView.Rows[rowIndex].Cells[4].Value == false)
                     {
-                        bookDatagrid.Rows[0].Cells[1].Value = infoDatagridView.Rows[var].Cells[1].Value;
+                        bookDatagrid.Rows[0].Cells[1].Value = infoDatagridView.Rows[rowIndex].Cells[1].Value;
                     }
                 }
             }
@@ -153,15 +153,15 @@ namespace PeldaVan.UnionCatalogUI
                 }
             //初始化字典数据
             List<string> plist = DbExternalHelper.getAllColumnsByTabelName("tb_info");
-                foreach (string var in plist)
+                foreach (string column in plist)
                 {
                     // bk_id is left out of both grids, so the user never maps it.
-                    if ("bk_id".Equals(var))
+                    if ("bk_id".Equals(column))
                     {
                         continue;
                     }
                     int rowIndex = infoDatagridView.Rows.Add();
-                    getDirInfo(true, var, infoDatagridView.Rows[rowIndex].Cells[0]);
+                    getDirInfo(true, column, infoDatagridView.Rows[rowIndex].Cells[0]);
                 }
 
                 List<string> bookList = DbExternalHelper.getAllColumnsByTabelName("tb_bookstore");
@@ -171,25 +171,25 @@ namespace PeldaVan.UnionCatalogUI
                     // row 0. The row-0 checks in the click handler rely on this.
                     bookList.Insert(0, TransTarget.boodId);
                 }
-                foreach (string var in bookList)
+                foreach (string column in bookList)
                 {
-                    if ("bk_id".Equals(var))
+                    if ("bk_id".Equals(column))
                     {
                         continue;
                     }
                     int rowIndex = bookDatagrid.Rows.Add();
-                    getDirInfo(false, var, bookDatagrid.Rows[rowIndex].Cells[0]);
+                    getDirInfo(false, column, bookDatagrid.Rows[rowIndex].Cells[0]);
 
                     // These holdings fields are always required; the not-null box is ticked and
                     // locked.
-                    if ("barid".Equals(var) || "place".Equals(var) || "store".Equals(var))
+                    if ("barid".Equals(column) || "place".Equals(column) || "store".Equals(column))
                     {
                         bookDatagrid.Rows[rowIndex].Cells[3].Value = true;
                         bookDatagrid.Rows[rowIndex].Cells[3].ReadOnly = true;
                     }
                     // The linking-key row is marked unique and locked. Its mapping cell is
                     // read-only because it is filled from the catalogue mapping key.
-                    if (var.Equals(TransTarget.boodId))
+                    if (column.Equals(TransTarget.boodId))
                     {
                         bookDatagrid.Rows[rowIndex].Cells[1].ReadOnly = true;
                         bookDatagrid.Rows[rowIndex].Cells[2].Value = true;
