@@ -222,8 +222,8 @@ namespace PeldaVan.UnionCatalogUI
                 }
                 s.Remove(s.Length - 1, 1);
                 s.Append(")");
-                object flag = DbExternalHelper.AddWithFlag(s.ToString());
-                if (flag==null)
+                object newId = DbExternalHelper.AddWithFlag(s.ToString());
+                if (newId==null)
                 {
                     findError = true;
                     msg = string.Format("该语句插入失败:"+s.ToString());
@@ -231,8 +231,8 @@ namespace PeldaVan.UnionCatalogUI
                 }
                 else
                 {
-                    cm.Value.flagValue = flag.ToString();
-                    infokeys.Add(flag.ToString());
+                    cm.Value.flagValue = newId.ToString();
+                    infokeys.Add(newId.ToString());
                 }
                 foreach (DataRow row in cm.Value.books)
                 {
