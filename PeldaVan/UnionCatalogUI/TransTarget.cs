@@ -202,31 +202,31 @@ namespace PeldaVan.UnionCatalogUI
             bool findError=false;
             foreach (KeyValuePair<string, TransColumn> cm in target)
             {
-                StringBuilder s = new StringBuilder(string.Format("insert into tb_info ("));
+                StringBuilder infoSql = new StringBuilder(string.Format("insert into tb_info ("));
                 foreach (var c in cm.Value.cells)
                 {
-                    s.Append(string.Format("{0},", c.Key));
+                    infoSql.Append(string.Format("{0},", c.Key));
                 }
-                s.Remove(s.Length - 1, 1);
-                s.Append(") VALUES (");
+                infoSql.Remove(infoSql.Length - 1, 1);
+                infoSql.Append(") VALUES (");
                 foreach (var v in cm.Value.cells)
                 {
                     if (v.Value!=null)
                     {
-                        s.Append(string.Format("'{0}',",v.Value.Replace("'","''")));
+                        infoSql.Append(string.Format("'{0}',",v.Value.Replace("'","''")));
                     }
                     else
                     {
-                        s.Append(string.Format("'{0}',", v.Value));
+                        infoSql.Append(string.Format("'{0}',", v.Value));
                     }
                 }
-                s.Remove(s.Length - 1, 1);
-                s.Append(")");
-                object newId = DbExternalHelper.AddWithFlag(s.ToString());
+                infoSql.Remove(infoSql.Length - 1, 1);
+                infoSql.Append(")");
+                object newId = DbExternalHelper.AddWithFlag(infoSql.ToString());
                 if (newId==null)
                 {
                     findError = true;
-                    msg = string.Format("该语句插入失败:"+s.ToString());
+                    msg = string.Format("该语句插入失败:"+infoSql.ToString());
                     break;
                 }
                 else
@@ -236,43 +236,43 @@ namespace PeldaVan.UnionCatalogUI
                 }
                 foreach (DataRow row in cm.Value.books)
                 {
-                    StringBuilder b = new StringBuilder(string.Format("insert into tb_bookstore (bk_id,"));
+                    StringBuilder bookSql = new StringBuilder(string.Format("insert into tb_bookstore (bk_id,"));
                     foreach (var c in bookList)
                     {
                         if (!c.desId.Equals(boodId))
                         {
-                            b.Append(string.Format("{0},", c.desId));
+                            bookSql.Append(string.Format("{0},", c.desId));
                         }
                     }
                     if (!haveState)
                     {
-                        b.Append("state,");
+                        bookSql.Append("state,");
                     }
                     if (!haveStatus)
                     {
-                        b.Append("status,");
+                        bookSql.Append("status,");
                     }
-                    b.Remove(b.Length - 1, 1);
-                    b.Append(") VALUES (");
-                    b.Append(string.Format("{0},", cm.Value.flagValue));
+                    bookSql.Remove(bookSql.Length - 1, 1);
+                    bookSql.Append(") VALUES (");
+                    bookSql.Append(string.Format("{0},", cm.Value.flagValue));
                     foreach (var c in bookList)
                     {
                         if (!c.desId.Equals(boodId))
                         {
-                            b.Append(string.Format("'{0}',", row[c.srcId].ToString().Replace("'", "''")));
+                            bookSql.Append(string.Format("'{0}',", row[c.srcId].ToString().Replace("'", "''")));
                         }
                     }
                     if (!haveState)
                     {
-                        b.Append("0,");
+                        bookSql.Append("0,");
                     }
                     if (!haveStatus)
                     {
-                        b.Append("1,");
+                        bookSql.Append("1,");
                     }
-                    b.Remove(b.Length - 1, 1);
-                    b.Append(")");
-                    sqls.Add(b.ToString());
+                    bookSql.Remove(bookSql.Length - 1, 1);
+                    bookSql.Append(")");
+                    sqls.Add(bookSql.ToString());
                 }
             }
             if (!findError)
