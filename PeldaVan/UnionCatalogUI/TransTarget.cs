@@ -504,8 +504,8 @@ namespace PeldaVan.UnionCatalogUI
         /// <returns></returns>
         private string checkTargetBookData() {
             UserMessageBox.showProcessMsg(string.Format("正在检测典藏数据..."));
-            DataTable infos = DbHelperSQL.Query2(string.Format("select * from tb_bookstore"));
-            foreach (DataRow row in infos.Rows)
+            DataTable books = DbHelperSQL.Query2(string.Format("select * from tb_bookstore"));
+            foreach (DataRow row in books.Rows)
             {
                 foreach (var s in bookList)
                 {
