@@ -20,11 +20,11 @@ namespace PeldaVan.UnionCatalogUI
         private void SqlImportStep1_Load(object sender, EventArgs e)
         {
             connection = Config.AppConfig.Instance.ConnectionString;
-            SqlConnectionStringBuilder sqlnsb = new SqlConnectionStringBuilder(Config.AppConfig.Instance.ConnectionString);
-            txtServerName.Text = sqlnsb.DataSource;
-            txtdbName.Text = sqlnsb.InitialCatalog;
-            txtDbUser.Text = sqlnsb.UserID;
-            txtDbPwd.Text = sqlnsb.Password;
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(Config.AppConfig.Instance.ConnectionString);
+            txtServerName.Text = builder.DataSource;
+            txtdbName.Text = builder.InitialCatalog;
+            txtDbUser.Text = builder.UserID;
+            txtDbPwd.Text = builder.Password;
 
             checkBook();
         }
