@@ -26,9 +26,9 @@ namespace PeldaVan.UnionCatalogUI
             txtDbUser.Text = builder.UserID;
             txtDbPwd.Text = builder.Password;
 
-            checkBook();
+            loadTables();
         }
-        private void checkBook()
+        private void loadTables()
         {
             if (string.IsNullOrWhiteSpace(txtdbName.Text)
                 || string.IsNullOrWhiteSpace(txtServerName.Text)
@@ -88,7 +88,7 @@ namespace PeldaVan.UnionCatalogUI
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            checkBook();
+            loadTables();
         }
     }
 }
