@@ -90,7 +90,7 @@ namespace PeldaVan.UnionCatalogUI {
             this.dataGridView1.ShowBorder = true;
             this.dataGridView1.Size = new System.Drawing.Size(306, 260);
             this.dataGridView1.TabIndex = 5;
-            this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentDoubleClick);
+            this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
             this.Column1.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.Column1.HeaderText = "列名";
             this.Column1.Name = "Column1";

@@ -55,7 +55,7 @@ namespace PeldaVan.UnionCatalogUI {
             }
         }
 
-        private void dataGridView1_CellContentDoubleClick(object sender,DataGridViewCellEventArgs e) {
+        private void dataGridView1_CellDoubleClick(object sender,DataGridViewCellEventArgs e) {
             this.selected = dataGridView1.Rows[e.RowIndex].Cells[0].Value.ToString();
             this.Close();
         }
