@@ -35,13 +35,13 @@ namespace Galdalia.Marc.Model
             else if ("4".Equals( tag.Substring( 0, 1 ) ))
             {
                 sb.Append( ' ',2);
-                sb.Append( '\u001F' );
+                sb.Append( (char)Separator.Subfield );
                 sb.Append( id );
                 sb.Append( value );
                 return new LinkingField( tag, sb.ToString() );
             }
             sb.Append( ' ', 2 );
-            sb.Append( '\u001F' );
+            sb.Append( (char)Separator.Subfield );
             sb.Append( id );
             sb.Append( value );
             return new VaribleField( tag, sb.ToString() );

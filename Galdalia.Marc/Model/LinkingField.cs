@@ -4,7 +4,7 @@ namespace Galdalia.Marc.Model
 {
     public class LinkingField : Field
     {
-        string linkingIdentifier = "\u001F1";
+        string linkingIdentifier = (char)Separator.Subfield + "1";
         public LinkingField(string tag, string data)
             : base( tag, data )
         {

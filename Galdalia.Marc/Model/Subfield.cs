@@ -23,7 +23,7 @@ namespace Galdalia.Marc.Model
         /// </summary>
         public override string ToString()
         {
-            return $"\u001F"+id+data;
+            return (char)Separator.Subfield + id + data;
         }
 
         /// <summary>
