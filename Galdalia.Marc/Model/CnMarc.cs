@@ -127,8 +127,8 @@ namespace Galdalia.Marc.Model
                         {
                             strRecordLabel = strMarcstring.Substring( 0, 24 );
                             baseAdd = int.Parse( strMarcstring.Substring( 12, 5 ) );
-                            string txt = strMarcstring.Substring( 0, strMarcstring.IndexOf( (char)Separator.Field ) + 1 );
-                            strDirectory = txt.Substring( 24 );
+                            string leaderAndDirectory = strMarcstring.Substring( 0, strMarcstring.IndexOf( (char)Separator.Field ) + 1 );
+                            strDirectory = leaderAndDirectory.Substring( 24 );
                             strDataFields = strMarcstring.Substring( strMarcstring.IndexOf( (char)Separator.Field ) + 1 );
                         }
                         catch
