@@ -167,11 +167,11 @@ namespace Galdalia.Marc
         /// Removes by field plus subfield key; if the save fails, the reload restores the removed
         /// entry from disk.
         /// </summary>
-        public bool delete(MarcFieldMapping newMapping)
+        public bool delete(MarcFieldMapping mapping)
         {
-            if (this.marcDic.ContainsKey( newMapping.marcField ))
+            if (this.marcDic.ContainsKey( mapping.marcField ))
             {
-                marcDic.Remove( newMapping.marcField );
+                marcDic.Remove( mapping.marcField );
                 if (save())
                 {
                     return true;
