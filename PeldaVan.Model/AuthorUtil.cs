@@ -387,7 +387,7 @@ namespace PeldaVan.Model
             int i = 0;
             string name = null;
             List<AuthorInfo> result = null;
-            List<AuthorInfo> text = null;
+            List<AuthorInfo> matches = null;
             string secondName = null;
             // Tries the longest prefix first. For example, "欧阳修" tests "欧阳修", then "欧阳", and the
             // characters dropped become secondName.
@@ -397,21 +397,21 @@ namespace PeldaVan.Model
                 // 可能是第二个姓的字
                 secondName = authName.Substring(authName.Length - i);
                 // 获取著者关联的对象
-                text = getAuth(name);
-                if (text != null && text.Count > 0)
+                matches = getAuth(name);
+                if (matches != null && matches.Count > 0)
                 {
                     // 获取拼音互不相同的项
-                    result = getDYZ(text);
+                    result = getDYZ(matches);
                     if (result != null && result.Count > 0)
                     {
                         break;
                     }
                 }
             }
-            if (result != null && result.Count > 0 && text != null && text.Count > 0)
+            if (result != null && result.Count > 0 && matches != null && matches.Count > 0)
             {
                 // 获取第二个姓的著者号
-                getSecocndNum(text, result, secondName);
+                getSecocndNum(matches, result, secondName);
             }
 
             List<Pinyin> list = new List<Pinyin>();
