@@ -27,9 +27,7 @@ namespace GALDALIA.Workstaion.Config
 			// Flags are stored as integers and only 1 counts as true. Any other number, such as 2,
 			// reads as false.
 			_patronPassword = IniFileHelper.GetInt("SIP2", "patronPassword", 1, AppConfig.Instance.configFileName) == 1;
-			// The field name differs from the key and the property, IsSendIDCardPicture, which is
-			// the name that is persisted.
-			_isNetwork = IniFileHelper.GetInt("SIP2", "IsSendIDCardPicture", 0, AppConfig.Instance.configFileName) == 1;
+			_isSendIDCardPicture = IniFileHelper.GetInt("SIP2", "IsSendIDCardPicture", 0, AppConfig.Instance.configFileName) == 1;
             _showPicture = IniFileHelper.GetInt("SIP2", "showPicture", 1, AppConfig.Instance.configFileName) == 1;
             // The key is userLogin, while the property that writes it is requestLogin.
             _requstLogin = IniFileHelper.GetInt("SIP2", "userLogin", 0, AppConfig.Instance.configFileName) == 1;
@@ -121,13 +119,13 @@ namespace GALDALIA.Workstaion.Config
                 IniFileHelper.WriteInt("SIP2", "showPicture", value ? 1 : 0, AppConfig.Instance.configFileName);
             }
         }
-        private bool _isNetwork;
+        private bool _isSendIDCardPicture;
         public bool IsSendIDCardPicture
         {
-            get { return _isNetwork; }
+            get { return _isSendIDCardPicture; }
             set
             {
-                _isNetwork = value;
+                _isSendIDCardPicture = value;
                 IniFileHelper.WriteInt("SIP2", "IsSendIDCardPicture", value ? 1 : 0, AppConfig.Instance.configFileName);
             }
         }
