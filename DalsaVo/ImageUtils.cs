@@ -26,7 +26,7 @@ namespace DalsaVo
             try
             {
                 stream = new MemoryStream(Bytes);
-                using (Image image = new Bitmap((Stream)stream))
+                using (Image image = new Bitmap(stream))
                     return new Bitmap(image);
             }
             catch (ArgumentNullException ex)
@@ -137,7 +137,7 @@ namespace DalsaVo
             pngStream.Dispose();
             // Length as six hex digits split into pairs, e.g. 0x012A3F gives "01","2A","3F",
             // written low byte first below; lengths over 0xFFFFFF do not fit.
-            string[] dataLen = Convert.ToString(pngData.Length, 16).PadLeft(6, '0').ToString().Insert(2, " ").Insert(5, " ").Split(' ');
+            string[] dataLen = Convert.ToString(pngData.Length, 16).PadLeft(6, '0').Insert(2, " ").Insert(5, " ").Split(' ');
             // The 22-byte header (6 header plus 16 directory bytes) is why the data offset is
             // 0x16; width and height 0 mean 256 in the icon format, which (byte)256 gives.
             var templ = new byte[]

@@ -82,7 +82,7 @@ namespace DalsaVo.Configuration
                     // can write them back in place.
                     if (kv != null && !dicConfig.ContainsKey(kv.key))
                     {
-                        dicConfig.Add(kv.key, kv.value.ToString());
+                        dicConfig.Add(kv.key, kv.value);
                     }
                     else
                     {
