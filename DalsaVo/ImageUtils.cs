@@ -54,12 +54,12 @@ namespace DalsaVo
         private ImageFormat GetImageFormat(FileStream file, out string format)
         {
             // Only the first two bytes are read, so the stream position advances by two.
-            byte[] vs = new byte[2];
-            file.Read(vs, 0, vs.Length);
+            byte[] header = new byte[2];
+            file.Read(header, 0, header.Length);
             // Bytes are joined as decimal text, e.g. 0xFF,0xD8 gives "255216"; joining without a
             // separator means the case keys rely on these exact pairs.
-            string bt = vs[0].ToString() + vs[1].ToString();
-            switch (bt)
+            string signature = header[0].ToString() + header[1].ToString();
+            switch (signature)
             {
                 case "255216"://jpg
                     format = ".jpg";

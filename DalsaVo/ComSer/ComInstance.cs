@@ -74,46 +74,46 @@ namespace DalsaVo.ComSer
             {
                 // Bytes left from the last read go first, so a frame split across events is put
                 // back together.
-                byte[] tem = new byte[recLen + tempDataLenth];
+                byte[] buffer = new byte[recLen + tempDataLenth];
                 if (tempDataLenth > 0 && tempData != null && tempData.Length > 0)
                 {
-                    Array.Copy(tempData, 0, tem, 0, tempDataLenth);
+                    Array.Copy(tempData, 0, buffer, 0, tempDataLenth);
                 }
-                sp.Read(tem, tempDataLenth, recLen);
+                sp.Read(buffer, tempDataLenth, recLen);
                 // Replies are passed on only once at least frameDataLength bytes have arrived.
-                if (tem.Length >= config.frameDataLength)
+                if (buffer.Length >= config.frameDataLength)
                 {
                     if (CurrentRequest != null)
                     {
-                        if (tem.Length > config.frameDataLength)
+                        if (buffer.Length > config.frameDataLength)
                         {
                             // Only the first frameDataLength bytes form the frame; the rest are
                             // kept for the next event.
                             byte[] outData = new byte[config.frameDataLength];
-                            Array.Copy(tem, 0, outData, 0, config.frameDataLength);
+                            Array.Copy(buffer, 0, outData, 0, config.frameDataLength);
                             CurrentRequest.handleResult(outData);
                         }
                         else
                         {
-                            CurrentRequest.handleResult(tem);
+                            CurrentRequest.handleResult(buffer);
                         }
                         // Wakes SendReuqest, which is waiting for this reply.
                         _signal.Set();
                     }
                     // Leftover bytes are kept even when there is no current request; tempData is
                     // replaced only when leftovers exist.
-                    tempDataLenth = tem.Length - config.frameDataLength;
+                    tempDataLenth = buffer.Length - config.frameDataLength;
                     if (tempDataLenth > 0)
                     {
                         tempData = new byte[tempDataLenth];
-                        Array.Copy(tem, config.frameDataLength, tempData, 0, tempDataLenth);
+                        Array.Copy(buffer, config.frameDataLength, tempData, 0, tempDataLenth);
                     }
 
                 }
                 else
                 {
-                    tempDataLenth = tem.Length;
-                    tempData = tem;
+                    tempDataLenth = buffer.Length;
+                    tempData = buffer;
                 }
             }
         }

@@ -142,14 +142,14 @@ namespace DalsaVo.ComSer
         /// <returns></returns>
         protected byte checkSum(byte[] data)
         {
-            byte res = 0;
+            byte sum = 0;
             // The last byte is left out of the sum, since it is the checksum slot. The sum wraps
             // modulo 256.
             for (int i = 0; i < data.Length - 1; i++)
             {
-                res += data[i];
+                sum += data[i];
             }
-            return res;
+            return sum;
         }
 
         /// <summary>

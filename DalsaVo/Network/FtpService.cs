@@ -61,9 +61,9 @@ namespace DalsaVo.Network
                         // pass.
                         while ((len = fileStream.Read(buffer, 0, buffer.Length)) > 0)
                         {
-                            byte[] tp = new byte[len];
-                            Array.Copy(buffer, 0, tp, 0, len);
-                            dataList.AddRange(tp);
+                            byte[] chunk = new byte[len];
+                            Array.Copy(buffer, 0, chunk, 0, len);
+                            dataList.AddRange(chunk);
                         }
                          
                         return dataList.ToArray();

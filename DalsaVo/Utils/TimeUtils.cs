@@ -46,8 +46,8 @@ namespace DalsaVo.Utils
             DateTime dtStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
             // Appending "0000" multiplies milliseconds by 10000 into ticks, e.g. "1000" becomes
             // 10000000 ticks, one second; non-numeric text throws.
-            long lTime = long.Parse(timeSpan + "0000");
-            TimeSpan toNow = new TimeSpan(lTime);
+            long ticks = long.Parse(timeSpan + "0000");
+            TimeSpan toNow = new TimeSpan(ticks);
             return dtStart.Add(toNow);
 
         }
