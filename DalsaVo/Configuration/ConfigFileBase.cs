@@ -354,44 +354,44 @@ namespace DalsaVo.Configuration
         /// <returns></returns>
         protected T getValue<T>(string itemName, T defaultValue)
         {
-            T t = default(T);
+            T value = default(T);
             Type type = typeof(T);
             // Only Int32, String and enum types are read. Any other T returns default(T) and
             // ignores defaultValue.
             if (type.Name.Equals("Int32"))
             {
-                t = (T)Convert.ChangeType(IniFileHelper.GetInt(section, itemName, Convert.ToInt32(defaultValue), fileName), type);
+                value = (T)Convert.ChangeType(IniFileHelper.GetInt(section, itemName, Convert.ToInt32(defaultValue), fileName), type);
             }
             else if (type.Name.Equals("String"))
             {
-                t = (T)Convert.ChangeType(IniFileHelper.GetString(section, itemName, Convert.ToString(defaultValue), fileName), type);
+                value = (T)Convert.ChangeType(IniFileHelper.GetString(section, itemName, Convert.ToString(defaultValue), fileName), type);
             }
             else if (type.IsEnum)
             {
-                int v = IniFileHelper.GetInt(section, itemName, Convert.ToInt32(defaultValue), fileName);
+                int number = IniFileHelper.GetInt(section, itemName, Convert.ToInt32(defaultValue), fileName);
                 // Enum.Parse on the number succeeds even when no enum member has that value.
-                t = (T)Enum.Parse(type, v.ToString());
+                value = (T)Enum.Parse(type, number.ToString());
             }
-            return t;
+            return value;
         }
 
         /// <summary>
         /// 保存配置项
         /// </summary>
         /// <param name="itemName"></param>
-        /// <param name="obj"></param>
-        protected void setValue(string itemName, object obj)
+        /// <param name="value"></param>
+        protected void setValue(string itemName, object value)
         {
-            if (obj != null)
+            if (value != null)
             {
-                if (obj is Enum)
+                if (value is Enum)
                 {
                     // Unboxing to int works only for enums whose underlying type is int.
-                    IniFileHelper.WriteInt(section, itemName, (int)obj, fileName);
+                    IniFileHelper.WriteInt(section, itemName, (int)value, fileName);
                 }
                 else
                 {
-                    IniFileHelper.WriteString(section, itemName, obj.ToString(), fileName);
+                    IniFileHelper.WriteString(section, itemName, value.ToString(), fileName);
                 }
             }
         }

@@ -44,17 +44,17 @@ namespace DalsaVo.Configuration
         {
             if (!string.IsNullOrWhiteSpace(text))
             {
-                string o = text.Trim();
+                string line = text.Trim();
                 // Lines starting with "#" and lines without "=" are not key-value pairs; a line
                 // starting with "=" is rejected by idx > 0.
-                if (!o.StartsWith("#") && o.Contains("="))
+                if (!line.StartsWith("#") && line.Contains("="))
                 {
-                    int idx = o.IndexOf('=');
+                    int idx = line.IndexOf('=');
                     if (idx > 0)
                     {
                         // Key and value are split at the first "=", so the value may contain more
                         // "=" characters.
-                        return new KeyValue(o.Substring(0, idx), o.Substring(idx + 1));
+                        return new KeyValue(line.Substring(0, idx), line.Substring(idx + 1));
                     }
                 }
             }
@@ -132,28 +132,28 @@ namespace DalsaVo.Configuration
             if (!string.IsNullOrWhiteSpace(fileName))
             {
                
-                Queue<KeyValue> q = new Queue<KeyValue>();
+                Queue<KeyValue> pairs = new Queue<KeyValue>();
                 foreach (KeyValuePair<string, string> kv in dicConfig)
                 {
-                    q.Enqueue(new KeyValue(kv.Key, kv.Value));
+                    pairs.Enqueue(new KeyValue(kv.Key, kv.Value));
                 }
-                List<string> tempArray = new List<string>();
+                List<string> fileLines = new List<string>();
                 // Line slots not held in tempData are filled with pairs in dictionary order, which
                 // matches file order only while keys are just read and updated.
-                int num =dicConfig.Count+tempData.Count;
-                for (int i = 0; i < num; i++)
+                int lineCount =dicConfig.Count+tempData.Count;
+                for (int i = 0; i < lineCount; i++)
                 {
                     if (tempData.ContainsKey(i))
                     {
-                        tempArray.Add(tempData[i]);
+                        fileLines.Add(tempData[i]);
                     }
-                    else if(q.Count > 0)
+                    else if(pairs.Count > 0)
                     {
-                        KeyValue kv = q.Dequeue();
-                        tempArray.Add(string.Format("{0}={1}", kv.key,kv.value));
+                        KeyValue kv = pairs.Dequeue();
+                        fileLines.Add(string.Format("{0}={1}", kv.key,kv.value));
                     }
                 }
-                File.WriteAllLines(fileName, tempArray.ToArray());
+                File.WriteAllLines(fileName, fileLines.ToArray());
             }
             // Also returns true when nothing was written because no file was loaded.
             return true;
