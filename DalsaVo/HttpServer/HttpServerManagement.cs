@@ -64,8 +64,8 @@ namespace DalsaVo.HttpServer
                 listener.Start();
 
                 Logger.Info(" ===={0}===服务启动成功=====",url); 
-                // Starts the accept loop; Result re-arms itself for every request.
-                listener.BeginGetContext(Result, null);
+                // Starts the accept loop; OnGetContext re-arms itself for every request.
+                listener.BeginGetContext(OnGetContext, null);
             }
             catch (Exception ex)
             {
@@ -76,13 +76,13 @@ namespace DalsaVo.HttpServer
             return true;
         }
 
-        private void Result(IAsyncResult ar)
+        private void OnGetContext(IAsyncResult ar)
         {
             try
             {
                 // The next accept is posted before EndGetContext so one slow or failing request
                 // does not stop listening; errors after Close end the loop silently.
-                listener.BeginGetContext(Result, null);
+                listener.BeginGetContext(OnGetContext, null);
                 HttpListenerContext context = listener.EndGetContext(ar);
                 ThreadPool.QueueUserWorkItem(
                     (s) =>
@@ -116,16 +116,16 @@ namespace DalsaVo.HttpServer
         /// <summary>
         /// 处理请求
         /// </summary>
-        /// <param name="obj"></param>
-        public virtual void HandleRequest(object obj)
+        /// <param name="state"></param>
+        public virtual void HandleRequest(object state)
         {
             if (!isListening)
             {
                 Logger.Debug("处于与服务器断开状态,不处理回调请求");
-                ((HttpListenerContext)obj).Response.Close();
+                ((HttpListenerContext)state).Response.Close();
                 return;
             }
-            HttpListenerContext context = (HttpListenerContext)obj;
+            HttpListenerContext context = (HttpListenerContext)state;
             try
             {
                 string url = context.Request.RawUrl;
@@ -187,8 +187,8 @@ namespace DalsaVo.HttpServer
                     {
                         context.Response.StatusCode = 404;
                         string ret = "未知的请求";
-                        byte[] retbyte1 = System.Text.Encoding.UTF8.GetBytes(ret);
-                        context.Response.OutputStream.Write(retbyte1, 0, retbyte1.Length);
+                        byte[] retbyte = System.Text.Encoding.UTF8.GetBytes(ret);
+                        context.Response.OutputStream.Write(retbyte, 0, retbyte.Length);
 
 
                         if (!string.IsNullOrWhiteSpace(url))
