@@ -186,8 +186,7 @@ namespace DalsaVo.HttpServer
                     else
                     {
                         context.Response.StatusCode = 404;
-                        string ret = "未知的请求";
-                        byte[] retbyte = System.Text.Encoding.UTF8.GetBytes(ret);
+                        byte[] retbyte = System.Text.Encoding.UTF8.GetBytes("未知的请求");
                         context.Response.OutputStream.Write(retbyte, 0, retbyte.Length);
 
 
