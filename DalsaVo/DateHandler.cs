@@ -20,9 +20,7 @@ namespace DalsaVo
             {
                 // DateTime.Parse converts an offset or "Z" suffix to local time, so the formatted
                 // result is local, not the original wall clock.
-                DateTime dateTime = DateTime.Parse(data);
-
-                return dateTime.ToString("yyyy-MM-dd HH:mm:ss");
+                return DateTime.Parse(data).ToString(CommonHandler.standerTime);
             }
             catch
             {
