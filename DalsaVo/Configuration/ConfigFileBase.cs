@@ -405,7 +405,7 @@ namespace DalsaVo.Configuration
         {
             this.fileName = fileName;
             // Logger.logLevel is set early so the rest of init logs at the configured level.
-            _logLevel = (Log.LogLevel)IniFileHelper.GetInt("common", "logLevel", 1, fileName);
+            _logLevel = (Log.LogLevel)IniFileHelper.GetInt("common", "logLevel", (int)Log.LogLevel.Info, fileName);
             Logger.logLevel = _logLevel;
 
             _autoStart = IniFileHelper.GetBool("common", "autoStart", false, fileName);
