@@ -168,10 +168,10 @@ namespace Galdalia.BLL
         /// </summary>
         public string compare(string place, string place1)
         {
-            Int64 num1 = getSn_max(place1);
-            Int64 num = getSn_max(place);
+            Int64 placeNumber1 = getSn_max(place1);
+            Int64 placeNumber = getSn_max(place);
             //找地方号数字比较大的那个，返回地方号
-            if (num > num1)
+            if (placeNumber > placeNumber1)
             {
                 return place;
             }
