@@ -113,18 +113,18 @@ namespace Galdalia.Model
                System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(System.IO.Path.Combine(baseFolder, record_location));
                if (dir.Exists)
                {
-                   foreach (System.IO.DirectoryInfo dd in dir.GetDirectories())
+                   foreach (System.IO.DirectoryInfo subFolder in dir.GetDirectories())
                    {
                        // The Extension comparison is case-sensitive, so ".MP4" or ".JPG" files are
                        // left out.
-                       System.Collections.Generic.IEnumerable<System.IO.FileInfo> files = dd.GetFiles().Where(s=>s.Extension.EndsWith(".mp4")||s.Extension.EndsWith(".jpg"));
+                       System.Collections.Generic.IEnumerable<System.IO.FileInfo> files = subFolder.GetFiles().Where(s=>s.Extension.EndsWith(".mp4")||s.Extension.EndsWith(".jpg"));
                        // Subfolders with no matching file get no entry, so every list in the
                        // dictionary has at least one file.
                        if (files != null && files.Count() > 0)
                        {
                            System.Collections.Generic.List<System.IO.FileInfo> filelist = new System.Collections.Generic.List<System.IO.FileInfo>();
                            filelist.AddRange(files);
-                           this.alarmFilesDic.Add(dd.Name, filelist);
+                           this.alarmFilesDic.Add(subFolder.Name, filelist);
                        }
                    }
                }
