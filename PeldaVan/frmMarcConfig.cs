@@ -72,7 +72,7 @@ namespace PeldaVan
             zDataGrid1.init<MarcFieldMapping>(false);
         }
 
-        private void ZDataGrid1_getDataAction(int arg1, int arg2)
+        private void ZDataGrid1_getDataAction(int page, int size)
         {
             // The page arguments are ignored: every mapping is read on each load and handed to the
             // grid with the fixed page size of 100.

@@ -104,21 +104,21 @@ namespace PeldaVan
         }
 
         /// <summary>
-        /// arg1 and arg2 are passed straight to GetListByPage as its paging arguments, ordered by
+        /// page and size are passed straight to GetListByPage as its paging arguments, ordered by
         /// bk_id; the total count is fetched separately so the pager can size itself.
         /// </summary>
-        private void ZDataGrid1_getDataAction(int arg1, int arg2)
+        private void ZDataGrid1_getDataAction(int page, int size)
         {
-            zDataGrid1.setData(BLL.DataTableToList(BLL.GetListByPage("", "bk_id", arg1, arg2)), BLL.GetRecordCount(""));
+            zDataGrid1.setData(BLL.DataTableToList(BLL.GetListByPage("", "bk_id", page, size)), BLL.GetRecordCount(""));
         }
 
         /// <summary>
         /// The search text is used directly as the where condition, and the results replace the
         /// grid without a total count.
         /// </summary>
-        private void ZDataGrid1_SearchWhereCommand(string obj)
+        private void ZDataGrid1_SearchWhereCommand(string where)
         {
-            zDataGrid1.setData(BLL.GetModelList(obj));
+            zDataGrid1.setData(BLL.GetModelList(where));
         }
         #endregion
 

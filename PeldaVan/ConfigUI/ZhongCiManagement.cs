@@ -57,7 +57,7 @@ namespace PeldaVan.ConfigUI
             cbGcd.DataSource = all;
             // The grid's loader ignores size and page and refills snList for the current location;
             // snList is then reused by plus1 and sub1, so it must reflect the last load.
-            zDataGrid1.getDataAction += (size, page) =>
+            zDataGrid1.getDataAction += (page, size) =>
             {
                 // gcd throws if no item is selected, so the combo must have its data source set
                 // before the first load.
