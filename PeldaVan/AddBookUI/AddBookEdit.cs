@@ -27,7 +27,7 @@ namespace PeldaVan.AddBookUI
         /// Lookup step for the ISBN box: 0 searches the local database, 1 opens the cataloguing
         /// dialog. Any edit to the ISBN text resets it to 0.
         /// </summary>
-        int flag;
+        int lookupStep;
         bool shorted = false;
 
         bool isNew = true;
@@ -38,10 +38,10 @@ namespace PeldaVan.AddBookUI
             plMain.VerticalScroll.Enabled = true;
             // The grid's combo columns only accept values that are in their Items, so the store
             // names and state texts must be loaded before refresh writes rows into them.
-            var barid = gvData.Columns["store"] as DataGridViewComboBoxColumn;
+            var store = gvData.Columns["store"] as DataGridViewComboBoxColumn;
             foreach (var item in ServiceCenter.Instance.cacheService.placeList)
             {
-                barid.Items.Add(item.gcd);
+                store.Items.Add(item.gcd);
             }
             var state = gvData.Columns["state"] as DataGridViewComboBoxColumn;
             state.Items.Add("正常");
@@ -97,30 +97,30 @@ namespace PeldaVan.AddBookUI
         /// the user picks one, and closing the picker without a choice falls back to the first.
         /// With none, only "class/" is written.
         /// </summary>
-        private void select(List<Pinyin> model,string bk_class)
+        private void select(List<Pinyin> candidates,string bk_class)
         {
-            if (model != null && model.Count > 0)
+            if (candidates != null && candidates.Count > 0)
             {
-                if (model.Count > 1)
+                if (candidates.Count > 1)
                 {
-                    SelectPinyin srt = new SelectPinyin(model);
-                    srt.ModalShow();
-                    if (srt.selected != null)
+                    SelectPinyin picker = new SelectPinyin(candidates);
+                    picker.ModalShow();
+                    if (picker.selected != null)
                     {
-                        txtIndex.Text = string.Format("{0}/{1}", bk_class, srt.selected.value);
+                        txtIndex.Text = string.Format("{0}/{1}", bk_class, picker.selected.value);
                         return;
                     }
-                    txtIndex.Text = string.Format("{0}/{1}", bk_class, model[0].value);
+                    txtIndex.Text = string.Format("{0}/{1}", bk_class, candidates[0].value);
                     return;
                 }
-                txtIndex.Text = string.Format("{0}/{1}", bk_class, model[0].value);
+                txtIndex.Text = string.Format("{0}/{1}", bk_class, candidates[0].value);
                 return;
             }
             txtIndex.Text = string.Format("{0}/", bk_class);
         }
         /// <summary>
         /// A null currentData clears the read-only title fields. Otherwise it fills them and
-        /// derives the call number. It also resets flag to 0, so the next Enter in the ISBN box
+        /// derives the call number. It also resets lookupStep to 0, so the next Enter in the ISBN box
         /// searches again instead of opening cataloguing.
         /// </summary>
         private void loadData()
@@ -139,7 +139,7 @@ namespace PeldaVan.AddBookUI
             }
             else
             {
-                flag = 0;
+                lookupStep = 0;
                 txtIsbn.Text = currentData.bk_isbn;
                 txtName.Text = currentData.bk_name;
                 txtAuth.Text = currentData.bk_auth;
@@ -372,9 +372,9 @@ namespace PeldaVan.AddBookUI
             return data;
         }
 
-        List<Tb_info> data = new List<Tb_info>();
+        List<Tb_info> foundTitles = new List<Tb_info>();
         /// <summary>
-        /// Two-step Enter in the ISBN box. The first press searches; if nothing is found, flag
+        /// Two-step Enter in the ISBN box. The first press searches; if nothing is found, lookupStep
         /// becomes 1 and the next press opens cataloguing with the trimmed ISBN. If several titles
         /// match, the user must pick one, and cancelling leaves currentData null.
         /// </summary>
@@ -388,23 +388,23 @@ namespace PeldaVan.AddBookUI
             if (!string.IsNullOrWhiteSpace(txtIsbn.Text))
             {
                 
-                if (this.flag==0)
+                if (this.lookupStep==0)
                 {
                     currentData = null;
                     showInfo("正在查询本地数据库...");
-                    ServiceCenter.Instance.findBookService.dbFindBook.findBook(txtIsbn.Text, data);
-                    if (data.Count == 1)
+                    ServiceCenter.Instance.findBookService.dbFindBook.findBook(txtIsbn.Text, foundTitles);
+                    if (foundTitles.Count == 1)
                     {
-                        currentData = getAddInfo(data[0]);
+                        currentData = getAddInfo(foundTitles[0]);
                     }
-                    else if (data.Count > 0)
+                    else if (foundTitles.Count > 0)
                     {
 
-                        UnionCatalogUI.SelectTb_Info info = new UnionCatalogUI.SelectTb_Info(data);
-                        info.ModalShow();
-                        if (info.selected != null)
+                        UnionCatalogUI.SelectTb_Info picker = new UnionCatalogUI.SelectTb_Info(foundTitles);
+                        picker.ModalShow();
+                        if (picker.selected != null)
                         {
-                            currentData = getAddInfo(info.selected);
+                            currentData = getAddInfo(picker.selected);
                         }
                         else
                         {
@@ -415,11 +415,11 @@ namespace PeldaVan.AddBookUI
                     else
                     {
                         showInfo("查询失败，请先编目(按回车键)!", true);
-                        this.flag = 1;
+                        this.lookupStep = 1;
                     }
                     loadData();
                 }
-                else if(this.flag==1)
+                else if(this.lookupStep==1)
                 {
                     UnionCatalogUI.UnionCatalogEdit unionCatalogEdit = new UnionCatalogUI.UnionCatalogEdit(txtIsbn.Text.Trim());
                     unionCatalogEdit.ModalShow();
@@ -548,7 +548,7 @@ namespace PeldaVan.AddBookUI
 
         private void txtIsbn_TextChanged(object sender, EventArgs e)
         {
-            flag = 0;
+            lookupStep = 0;
         }
 
         private void cbAutoNextId_Click(object sender, EventArgs e)
