@@ -77,13 +77,13 @@ namespace PeldaVan.ConfigUI
             Tb_sn currentSn = zDataGrid1.getCurrentData<Tb_sn>();
             if(null!= currentSn)
             {
-                ZchEdit zzd = new ZchEdit(currentSn);
-                zzd.ModalShow();
-                if(zzd.changed)
+                ZchEdit editor = new ZchEdit(currentSn);
+                editor.ModalShow();
+                if(editor.changed)
                 {
                     // The edited copy from the dialog is saved against the currently selected
                     // location, not the one the row was loaded under.
-                    if (!bll.update(gcd, zzd.currentSn))
+                    if (!bll.update(gcd, editor.currentSn))
                     {
                         UserMessageBox.Error("更新失败");
                         return;
@@ -107,9 +107,9 @@ namespace PeldaVan.ConfigUI
             // leaves data untouched.
             if(UserMessageBox.Confirm(string.Format( "确定要删除所有种次号吗？")))
             {
-                frmLogin fd = new frmLogin(false);
-                fd.ShowDialog();
-                if (fd.logined)
+                frmLogin login = new frmLogin(false);
+                login.ShowDialog();
+                if (login.logined)
                 {
                     UserMessageBox.showWaiting(() => { bll.deleteAll(gcd); }, "删除中,请等待...", () => {
                         zDataGrid1.loadData();
@@ -120,9 +120,9 @@ namespace PeldaVan.ConfigUI
 
         private void btPlus_Click(object sender, EventArgs e)
         {
-            frmLogin fd = new frmLogin(false);
-            fd.ShowDialog();
-            if(fd.logined)
+            frmLogin login = new frmLogin(false);
+            login.ShowDialog();
+            if(login.logined)
             {
                 // plus1 works on the rows in snList from the last load, so it changes only what
                 // the grid last fetched for this location.
@@ -134,9 +134,9 @@ namespace PeldaVan.ConfigUI
 
         private void btSub_Click(object sender, EventArgs e)
         {
-            frmLogin fd = new frmLogin(false);
-            fd.ShowDialog();
-            if (fd.logined)
+            frmLogin login = new frmLogin(false);
+            login.ShowDialog();
+            if (login.logined)
             {
                 UserMessageBox.showWaiting(() => { bll.sub1(gcd, snList); }, "操作中,请等待...", () =>
                 {
@@ -149,9 +149,9 @@ namespace PeldaVan.ConfigUI
         {
             if (UserMessageBox.Confirm(string.Format("特别提示：使用当前功能有可能会发生意外错误,请慎重使用！{0}  此功能为根据系统已有图书的索取号（书架位置）自动生成最大种次号，以便后期新增图书时种次号可以在新产生的最大种次号后依次递增，此步操作可能会导致系统中所有最大种次号发生改变，请做好系统备份！请确保您系统中的图书索取号生成方式为：“分类号 / 种次号”，否则自动生成的最大种次号可能有误，甚至出错意外错误。",Environment.NewLine)))
             {
-                frmLogin fd = new frmLogin(false);
-                fd.ShowDialog();
-                if (fd.logined)
+                frmLogin login = new frmLogin(false);
+                login.ShowDialog();
+                if (login.logined)
                 {
                     // success is written by the background action and read in the completion
                     // callback, which runs only after that action ends.
@@ -183,29 +183,29 @@ namespace PeldaVan.ConfigUI
                 {
                     DataTable dt = new DataTable();
 
-                    foreach (var vvv in lines[0].Split('\t'))
+                    foreach (var title in lines[0].Split('\t'))
                     {
                         // Every title must be non-empty, because each becomes a DataTable column
                         // name.
-                        if(string.IsNullOrWhiteSpace(vvv))
+                        if(string.IsNullOrWhiteSpace(title))
                         {
                             UserMessageBox.Error("列标题为空！");
                             return;
                         }
-                        dt.Columns.Add(vvv.Trim());
+                        dt.Columns.Add(title.Trim());
                     }
                     for (var i =1;i < lines.Length;++i)
                     {
                         var row = lines[i];
-                        var td = row.Split('\t');
+                        var fields = row.Split('\t');
                         // Every data row must split into exactly as many tab fields as there are
                         // titles; one bad row aborts the whole import before anything is written.
-                        if(td.Length != dt.Columns.Count)
+                        if(fields.Length != dt.Columns.Count)
                         {
                             UserMessageBox.Error("内容与标题个数不一致！");
                             return;
                         }
-                        dt.Rows.Add(td);
+                        dt.Rows.Add(fields);
                     }
 
                     var lable = zDataGrid1.getHeaderList();
@@ -240,16 +240,16 @@ namespace PeldaVan.ConfigUI
                                             ps.Add(new SqlParameter("@storeGcd", gcd));
                                             StringBuilder sb = new StringBuilder(string.Format("insert into tb_store_sn(store, "));
                                             StringBuilder sbP = new StringBuilder("values (@storeGcd,");
-                                            foreach (KeyValuePair<string, DataSourceAttribute> vvd in dic)
+                                            foreach (KeyValuePair<string, DataSourceAttribute> column in dic)
                                             {
                                                 // Each dictionary key is the header name used to
                                                 // read the mapped row, and the value's name is both
                                                 // the SQL column and the parameter name, so two
                                                 // headers sharing a name would produce duplicate
                                                 // parameters.
-                                                ps.Add(new SqlParameter(string.Format("@{0}", vvd.Value.name), ((DataRow)row)[vvd.Key]));
-                                                sb.Append(string.Format("{0},", vvd.Value.name));
-                                                sbP.Append(string.Format("@{0},", vvd.Value.name));
+                                                ps.Add(new SqlParameter(string.Format("@{0}", column.Value.name), ((DataRow)row)[column.Key]));
+                                                sb.Append(string.Format("{0},", column.Value.name));
+                                                sbP.Append(string.Format("@{0},", column.Value.name));
                                             }
                                             // Drops the trailing comma left by the loop; with an
                                             // empty dictionary this would remove the opening
@@ -270,11 +270,11 @@ namespace PeldaVan.ConfigUI
                                             List<SqlParameter> ps = new List<SqlParameter>();
                                             StringBuilder sb = new StringBuilder(string.Format("insert into tb_tp_sn("));
                                             StringBuilder sbP = new StringBuilder(string.Format("values ("));
-                                            foreach (KeyValuePair<string, DataSourceAttribute> vvd in dic)
+                                            foreach (KeyValuePair<string, DataSourceAttribute> column in dic)
                                             {
-                                                ps.Add(new SqlParameter(string.Format("@{0}", vvd.Value.name), ((DataRow)row)[vvd.Key]));
-                                                sb.Append(string.Format("{0},", vvd.Value.name));
-                                                sbP.Append(string.Format("@{0},", vvd.Value.name));
+                                                ps.Add(new SqlParameter(string.Format("@{0}", column.Value.name), ((DataRow)row)[column.Key]));
+                                                sb.Append(string.Format("{0},", column.Value.name));
+                                                sbP.Append(string.Format("@{0},", column.Value.name));
                                             }
                                             sb = sb.Remove(sb.Length - 1, 1);
                                             sb.Append(") ");
@@ -332,12 +332,12 @@ namespace PeldaVan.ConfigUI
             {
                 // Exports the rows the grid currently holds as two tab-separated columns under a
                 // fixed title line, matching the import format.
-                var lll = zDataGrid1.getData<Tb_sn>();
+                var rows = zDataGrid1.getData<Tb_sn>();
                 List<string> lines = new List<string>();
                 lines.Add(string.Format("分类号\t种次号"));
-                foreach (var vvv in lll)
+                foreach (var sn in rows)
                 {
-                    lines.Add(string.Format("{0}\t{1}", vvv.tp_nme, vvv.sn_max));
+                    lines.Add(string.Format("{0}\t{1}", sn.tp_nme, sn.sn_max));
                 }
                 // WriteAllLines replaces any existing file at the chosen path.
                 File.WriteAllLines(saveFileDialog1.FileName, lines.ToArray());
