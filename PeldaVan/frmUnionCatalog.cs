@@ -83,8 +83,7 @@ namespace PeldaVan
                 // succeeds; a failure leaves the grid as it was.
                 if (info != null && UserMessageBox.Confirm(string.Format("确定要删除{0}？", info.bk_name)))
                 {
-                    bool result = BLL.Delete(info.bk_id);
-                    if (result)
+                    if (BLL.Delete(info.bk_id))
                     {
                         zDataGrid1.loadData();
                     }
