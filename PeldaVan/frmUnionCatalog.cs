@@ -163,7 +163,7 @@ namespace PeldaVan
             // 0 means the file was written, 1 means no MARC records were produced and no file was
             // written, 2 means an exception was logged. The completion callback reads it to choose
             // the message.
-            int success = 0;    //成功还是失败
+            int outcome = 0;    //成功还是失败
 
             // The main window is disabled while the background export runs and is re-enabled only
             // in the completion callback, so every path through the work must reach that callback.
@@ -190,26 +190,26 @@ namespace PeldaVan
                     }
                     else
                     {
-                        success = 1;
+                        outcome = 1;
                     }
                 }
                 catch (Exception ex)
                 {
                     Logger.Exception(ex);
-                    success = 2;
+                    outcome = 2;
                 }
             }, "导出中,请耐心等待...", () =>
             {
                 Program.Instance.Enabled = true;
-                if (success == 0)
+                if (outcome == 0)
                 {
                     UserMessageBox.Info("导出成功");
                 }
-                else if (success == 1)
+                else if (outcome == 1)
                 {
                     UserMessageBox.Warning("未查找到有效的数据");
                 }
-                else if (success == 2)
+                else if (outcome == 2)
                 {
                     UserMessageBox.Error("导出出错！");
                 }
