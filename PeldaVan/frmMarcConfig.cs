@@ -76,8 +76,8 @@ namespace PeldaVan
         {
             // The page arguments are ignored: every mapping is read on each load and handed to the
             // grid with the fixed page size of 100.
-            var table = AppConfig.Instance.marcConfig.marcDic.Values.ToList();
-            zDataGrid1.setData(table, 100);
+            var mappings = AppConfig.Instance.marcConfig.marcDic.Values.ToList();
+            zDataGrid1.setData(mappings, 100);
         }
 
         private void zDataGrid1_Load(object sender, EventArgs e)
