@@ -428,8 +428,7 @@ namespace PeldaVan.Service
                             DataTable dtSuit = DbHelperSQL.Query2("SELECT * from tb_store_sn_suit  where suit_nme=@suit_nme and store=@store", sqlParam("@suit_nme", dt.Rows[0]["bk_seri"].ToString()), sqlParam("@store", request.store));
                             if (dtSuit != null && dtSuit.Rows.Count > 0)
                             {
-                                string test = GetNextTagId(dtSuit.Rows[0]["sn_max"].ToString());
-                                sql.Add(sqlCommand("update tb_store_sn_suit set sn_max=@sn_max where suit_nme=@suit_nme and store=@store", sqlParam("@sn_max", test), sqlParam("@suit_nme", dt.Rows[0]["bk_seri"].ToString()), sqlParam("@store", request.store)));                                
+                                sql.Add(sqlCommand("update tb_store_sn_suit set sn_max=@sn_max where suit_nme=@suit_nme and store=@store", sqlParam("@sn_max", GetNextTagId(dtSuit.Rows[0]["sn_max"].ToString())), sqlParam("@suit_nme", dt.Rows[0]["bk_seri"].ToString()), sqlParam("@store", request.store)));                                
                             }
                             else
                             {
